@@ -1,0 +1,231 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Lap timer for a fourth track, matching the other checkpoints but saving the best lap under the
+/// AR5 keys.
+/// </summary>
+public class CheckpointAR5 : MonoBehaviour {
+
+	private float timer;
+	private float incrementaltime;
+	private float laptime;
+	private float minuti;
+	private float secondi;
+	private float millesimi;
+	private float starttime;
+	private string timegoing;
+	private bool start;
+	private float prec_time;
+	private int lap;
+	private float minutipre;
+	private float secondipre;
+	private float millesimipre;
+	private string previous;
+	private float minutibest;
+	private float secondibest;
+	private float millesimibest;
+	private bool attivaPreBest;
+	private float sommaprecedenti;
+	float best_time =99999;
+	
+	public GUISkin stile;
+	public GUITexture kersButton;
+	public GUITexture pauseButton;
+	public GUITexture throttleButton;
+	private bool copiaprec;
+	private int minSalvati;
+	private int secSalvati;
+	private int milSalvati;
+	private float bluffmil;
+	
+	/// <summary>
+	/// Called again from OnTriggerEnter, so each line crossing restarts the running lap. Button
+	/// heights are taken from screen width to keep them square.
+	/// </summary>
+	void Awake() {
+		
+		kersButton.pixelInset = new Rect(Screen.width*0.03f,Screen.height*0.10f,Screen.width*0.15f,Screen.width*0.15f);
+		throttleButton.pixelInset = new Rect(Screen.width*0.7f,Screen.height*0.10f,Screen.width*0.3f,Screen.width*0.15f); 
+		pauseButton.pixelInset = new Rect(Screen.width*0.92f,Screen.height*0.83f,Screen.width*0.06f,Screen.width*0.06f); 
+		
+		
+		starttime=Time.time;	
+	}
+	
+	/// <summary>
+	/// Runs after Awake. With fixed limits of 99 minutes, any shorter lap passes the minutes test
+	/// and is saved.
+	/// </summary>
+	void Start () {
+		
+		minSalvati= 99;
+		secSalvati= 99;
+		milSalvati= 999;
+		
+		
+		
+	}
+	
+	void Update() {
+		
+		
+		
+		// Running lap broken into display fields, e.g. 185.042 s gives 3 min, 5 s and 42 ms.
+		incrementaltime=Time.time-starttime;	
+		
+		minuti=Mathf.Floor(incrementaltime/60);
+		secondi=Mathf.Floor(incrementaltime%60);
+		millesimi=incrementaltime-Mathf.Floor(incrementaltime );
+		millesimi=Mathf.Floor(millesimi*1000);
+		
+		// Previous-lap fields only exist once a second crossing has set prec_time.
+		if(attivaPreBest==true) {
+			minutipre=Mathf.Floor(prec_time/60);
+			secondipre=Mathf.Floor(prec_time%60);
+			millesimipre=prec_time-Mathf.Floor(prec_time );
+			millesimipre=Mathf.Floor(millesimipre*1000) + bluffmil;
+			
+			
+			// The trigger raises this flag on a new best. Clearing it after saving limits
+			// PlayerPrefs writes to one per record.
+			if(copiaprec==true) {
+				if(minutipre<minSalvati) {
+					
+					minutibest=minutipre;
+					secondibest=secondipre;
+					millesimibest=millesimipre;
+					
+					
+					PlayerPrefs.SetInt("Best min AR5",(int)minutibest); // salvataggio preferenze
+					PlayerPrefs.SetInt("Best sec AR5",(int)secondibest);
+				    PlayerPrefs.SetInt("best mil AR5",(int)millesimibest);
+				    copiaprec=false;
+					
+				} 
+				
+				if(minutipre==minSalvati) {
+					if(secondipre<secSalvati) {
+						
+						minutibest=minutipre;
+						secondibest=secondipre;
+						millesimibest=millesimipre;
+						
+						
+						PlayerPrefs.SetInt("Best min AR5",(int)minutibest); // salvataggio preferenze
+				    	PlayerPrefs.SetInt("Best sec AR5",(int)secondibest);
+				    	PlayerPrefs.SetInt("best mil AR5",(int)millesimibest);
+				    	copiaprec=false;						
+					
+					}
+				
+					if(secondipre==secSalvati) {
+						if(millesimipre<milSalvati) {
+						
+						   minutibest=minutipre;
+						   secondibest=secondipre;
+						   millesimibest=millesimipre;
+						
+						
+						
+						PlayerPrefs.SetInt("Best min AR5",(int)minutibest); // salvataggio preferenze
+				    	PlayerPrefs.SetInt("Best sec AR5",(int)secondibest);
+						PlayerPrefs.SetInt("best mil AR5",(int)millesimibest);
+						copiaprec=false;
+						}
+					}
+				}
+			}
+			
+		}
+		
+		
+	}
+	
+	void OnGUI() {
+		
+		
+		GUI.skin=stile;
+		// Font follows screen height, e.g. 40 px at 800 px tall. Label rows sit at 1%, 7% and 13%
+		// of height.
+		stile.label.fontSize=Screen.height/20;
+		string timetext = string.Format("{0:00}:{1:00}:{2:000}", minuti, secondi,millesimi);
+		 // String arguments skip the numeric format, giving "--:--:---".
+		 string nulltime = string.Format("{0:00}:{1:00}:{2:000}", "--","--","---");
+		 string bestnulltime = string.Format("{0:00}:{1:00}:{2:000}", "--","--","---");
+		string prenulltime = string.Format("{0:00}:{1:00}:{2:000}", "--","--","---");
+		string prevtext = string.Format("{0:00}:{1:00}:{2:000}",minutipre,secondipre,millesimipre);
+		string besttext = string.Format("{0:00}:{1:00}:{2:000}",minutibest,secondibest,millesimibest);
+		
+		
+		
+		// The first lap is running, so there is no previous or best lap to show yet.
+		if(start == true && attivaPreBest==false) {
+			
+			
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.01f,551,401),"Lap time " + timetext );	
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.07f,551,401),"Previous " + prenulltime );
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.13f,551,401),"Best  " + bestnulltime);
+			
+		}
+		
+		
+		if(start == false) {
+			
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.01f,551,401),"Lap time " + nulltime);	
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.07f,551,401),"Previous " + prenulltime);
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.13f,551,401),"Best  " + bestnulltime);
+			
+			
+		}
+		
+		
+		if(start == true && attivaPreBest==true) {
+			
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.01f,551,401),"Lap time " + timetext );	
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.07f,551,401),"Previous " + prevtext );
+			GUI.Label(new Rect(Screen.width*0.02f,Screen.height*0.13f,551,401),"Best  " + besttext);
+			
+		}
+		
+		
+		
+	}
+	
+	
+	/// <summary>
+	/// Only the three named car objects advance the lap. Other colliders are ignored.
+	/// </summary>
+	void OnTriggerEnter(Collider other) 
+	{
+		if(other.name == "Slotcar" || other.name == "SlotcarBMW" || other.name == "SlotcarF1") {
+			
+			Awake();		
+			bluffmil = UnityEngine.Random.value*10;
+			lap++;		
+			start=true;	
+			
+
+		
+		// The first crossing anchors timing at its own time. No lap is complete yet.
+		if(lap==1) {
+			sommaprecedenti = starttime;
+		}
+		
+		// Adding the previous lap keeps sommaprecedenti at the last crossing time. Crossings at 2,
+		// 40 and 79 s give laps of 38 s and 39 s.
+		if(lap>1) {
+			sommaprecedenti+=prec_time;
+			attivaPreBest= true;
+			prec_time = starttime-sommaprecedenti;
+			
+			// Because best_time starts at 99999, the first finished lap always sets the best.
+			if(prec_time < best_time) {
+				
+				copiaprec=true;
+				best_time=prec_time;
+			}
+		}	
+	}
+}
+}

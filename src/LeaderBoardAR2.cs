@@ -1,0 +1,162 @@
+using UnityEngine;
+using System.Collections;
+
+public class LeaderBoardAR2 : MonoBehaviour {
+	private int minAR2;
+	private int secAR2;
+	private int milAR2;
+	private string ftimeAR2;
+	private enum gameState{enterscore,leaderboard};
+	private gameState gs;
+	string PRIVATEURL="http://dreamlo.com/lb/YOUR_PRIVATE_CODE";
+	string PUBLICURL="http://dreamlo.com/lb/YOUR_PUBLIC_CODE";
+	public Vector2 scrollPosition=Vector2.zero;
+	private int AbsTimeAR2=9999999;
+	private string playerName=string.Empty;
+	private string highScores=string.Empty;
+	private IEnumerator AddScoreWithPipe()
+	{
+		WWW www=new WWW(PRIVATEURL+"/add-pipe/"+WWW.EscapeURL(playerName)+"/"+AbsTimeAR2);
+		yield return www;
+		highScores=www.text;
+	}
+	private IEnumerator AddScore()
+	{
+		WWW www=new WWW(PRIVATEURL+"/add/"+WWW.EscapeURL(playerName)+"/"+AbsTimeAR2);
+		yield return www;
+		StartCoroutine("GetScores");
+	}
+	private IEnumerator GetScores()
+	{
+		WWW www=new WWW(PUBLICURL+"/pipe");
+		yield return www;
+		highScores=www.text;
+	}
+	private IEnumerator DeleteScore()
+	{
+		WWW www=new WWW(PRIVATEURL+"/delete/"+WWW.EscapeURL(playerName));
+		yield return www;
+	}
+	private string Clean(string s)
+	{
+		s=s.Replace("/",string.Empty);s=s.Replace("|",string.Empty);
+		return s;
+	}
+
+	public Texture pbg;
+	public GUISkin backstl;
+	public GUISkin stile;
+	public Texture back;
+	void Start ()
+	{
+		AdBuddizBinding.SetAndroidPublisherKey("YOUR_ADBUDDIZ_PUBLISHER_KEY");
+		AdBuddizBinding.SetIOSPublisherKey("YOUR_ADBUDDIZ_PUBLISHER_KEY");
+		AdBuddizBinding.SetLogLevel(AdBuddizBinding.ABLogLevel.Info);
+		AdBuddizBinding.CacheAds();
+		if(PlayerPrefs.GetInt("coins_boost")==0 || !PlayerPrefs.HasKey("coins_boost"))
+		{
+			AdBuddizBinding.ShowAd();
+		}
+		gs=gameState.enterscore;
+	}
+	void Update () {
+		Touch[] myTouches=Input.touches;
+		if(Input.touchCount==1)
+		{
+			Vector2 dragDistance=Input.GetTouch(0).position;
+			if(Input.GetTouch(0).phase==TouchPhase.Moved)
+				scrollPosition.y=scrollPosition.y+Input.GetTouch(0).deltaPosition.y;
+			
+		}
+	}
+	
+	void OnGUI()
+	{GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),pbg,ScaleMode.StretchToFill);
+		if (!PlayerPrefs.HasKey("Fastest AR2"))
+		{AbsTimeAR2=9999999;}
+		else
+		{AbsTimeAR2=PlayerPrefs.GetInt("Fastest AR2");}
+
+		string cs;
+		cs=string.Empty;
+
+		minAR2 = PlayerPrefs.GetInt("Best min AR2");
+		secAR2 = PlayerPrefs.GetInt("Best sec AR2");
+		milAR2 = PlayerPrefs.GetInt("best mil AR2");
+		ftimeAR2=string.Format("{0:00}{1:00}{2:000}",minAR2,secAR2,milAR2);
+
+		int NewFT=int.Parse(ftimeAR2);
+		if (NewFT<AbsTimeAR2)
+		{
+			AbsTimeAR2=NewFT;
+			PlayerPrefs.SetInt("Fastest AR2",AbsTimeAR2);
+			cs=AbsTimeAR2.ToString();
+		}
+		GUI.skin=backstl;
+		if(GUI.Button(new Rect(0.83f*Screen.width,0.05f*Screen.height,0.12f*Screen.width,0.1f*Screen.height),back))
+		{
+			Application.LoadLevel("AR_submenu");
+		}
+		GUI.skin=stile;
+		string bestAR2=string.Format("{0:00-00-000}",AbsTimeAR2);
+		GUI.Label(new Rect(10,10,450,200),"Your best:"+bestAR2);
+		GUILayoutOption[] OptionsTxt ={GUILayout.Width(200)};
+		GUILayoutOption[] position ={GUILayout.Width(50)};
+
+		GUILayout.BeginArea(new Rect(Screen.width/2-200,Screen.height/2-100,400,2000));
+		scrollPosition=GUI.BeginScrollView(new Rect(0,0,Screen.width, Screen.height),scrollPosition,new Rect(0,0,Screen.width,2000),false,true);
+		if(gs==gameState.enterscore && PlayerPrefs.HasKey("Fastest AR2"))
+		{	
+			if(!PlayerPrefs.HasKey("nome"))
+			{
+				GUILayout.Label("Insert your name!");
+				GUILayout.BeginHorizontal();
+				playerName=Clean(GUILayout.TextField(playerName,OptionsTxt));
+				if(playerName!=string.Empty && GUILayout.Button("Save"))
+				{
+					StartCoroutine("AddScore");StartCoroutine("GetScores");
+					gs=gameState.leaderboard;
+					PlayerPrefs.SetString("nome",playerName);
+				}
+				GUILayout.EndHorizontal();
+			}
+			if(PlayerPrefs.HasKey("nome"))
+			{
+				playerName=PlayerPrefs.GetString("nome");
+				StartCoroutine("DeleteScore");
+				playerName=PlayerPrefs.GetString("nome");
+				StartCoroutine("AddScore");StartCoroutine("GetScores");
+				gs=gameState.leaderboard;
+			}
+		}
+		if(gs==gameState.leaderboard)
+		{
+			GUILayout.Label("Fastest drivers:");
+			if(highScores==string.Empty)
+				GUILayout.Label("(loading...)");
+			else
+			{
+				string[] scores=highScores.Split(new char[]{'\n'},System.StringSplitOptions.RemoveEmptyEntries);
+				System.Array.Reverse(scores);
+				int ip=0;
+				foreach(string score in scores)
+				{
+					string[] cols=score.Split(new char[]{'|'},System.StringSplitOptions.RemoveEmptyEntries);
+					int bestSCORE;
+					if(cols.Length<2 || !int.TryParse(cols[1],out bestSCORE))
+						continue;
+					ip++;
+					string ipp=ip.ToString();
+					GUILayout.BeginHorizontal();
+					GUILayout.Label(ipp,position);
+					GUILayout.Label(cols[0],OptionsTxt);
+					string finaltimeLDB=string.Format("{0:00-00-000}",bestSCORE);
+					GUILayout.Label(finaltimeLDB,OptionsTxt);
+					GUILayout.EndHorizontal();
+				}
+			}
+		}
+		GUI.EndScrollView();
+		GUILayout.EndArea();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Word recognition behavior.
+/// </summary>
+public class TextRecoBehaviour : TextRecoAbstractBehaviour
+{
+}
