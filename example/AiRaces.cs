@@ -1,0 +1,9 @@
+// AiRaces scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void AiRaces()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// ArRaces scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void ArRaces()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// ClassicRaces scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void ClassicRaces()
+	{
+	}
+}

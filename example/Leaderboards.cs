@@ -1,0 +1,9 @@
+// Leaderboards scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Leaderboards()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// Multiplayer scenes.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Multiplayer()
+	{
+	}
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+
+public class ControllerAR : MonoBehaviour         //Movimento dell'auto del giocatore lungo il path (modalità AR).
+{
+    public Transform[] controlPath;               //Array di transform che descrivono la traiettoria del path.
+    public Transform character;                   //Transform per la posizione della macchina.
+    float pathPosition;                           //Posizione corrente dell'auto lungo il path.
+    RaycastHit hit;                               //Usato per il raycast.
+    float yVelocita;                              //Velocità lungo y per la gravità.
+
+    public float Speed;                           //Velocità dell'auto.
+    public static float MaxSpeed = 0.08f;         //Velocità massima, riscritta da CarScriptAR ad ogni passo fisico.
+    public static float Acceleration = 0.05f;     //Accelerazione, riscritta da CarScriptAR ad ogni passo fisico.
+    float rayLength = 5f;                         //Lunghezza massima del raycast verso il piano.
+    float lookAheadAmount = 0.01f;                //Lettura anticipata del path per orientare l'auto in curva.
+    public float inertia = 2;                     //Inerzia: smorza la velocità quando non si accelera.
+    Vector3 floorPosition;                        //Posizione dell'auto sul piano.
+    float gravity = .5f;                          //Valore di gravità.
+
+    void OnDrawGizmos()                           //Disegna il path nella scena.
+    {
+        iTween.DrawPath(controlPath, Color.blue);
+    }
+    void Start()
+    {
+        foreach (Transform car in character)
+        {
+            car.gameObject.layer = 2;             //Il layer 2 esclude l'auto dal raycast.
+        }
+    }
+    void Update()
+    {
+        FindFloorAndRotation();                   //Posizione sul path e orientamento dell'auto.
+        MoveCharacter();                          //Calcolo della velocità e della gravità.
+        pathPosition += Time.deltaTime * Speed;   //Avanza lungo il path.
+    }
+    void FindFloorAndRotation()                   //Calcola la posizione dell'auto sul path e il suo orientamento in curva.
+    {
+        float offsetPathPosition = pathPosition % 1f;   //Posizione sul path in %.
+
+        Vector3 hitPosition = iTween.PointOnPath(controlPath, offsetPathPosition);
+        if (offsetPathPosition - lookAheadAmount >= 0 && offsetPathPosition + lookAheadAmount <= 1)  //Il punto anticipato deve restare sul path.
+        {
+            Vector3 rotationTarget = iTween.PointOnPath(controlPath, offsetPathPosition + lookAheadAmount);
+            character.LookAt(rotationTarget);      //Orienta l'auto verso il punto successivo del path.
+            float yRot = character.eulerAngles.y;
+            character.eulerAngles = new Vector3(0, yRot, 0);  //Tiene solo la rotazione lungo y.
+        }
+        if (Physics.Raycast(hitPosition, -Vector3.up, out hit, rayLength))  //Raggio verso il basso per trovare il piano sotto il path.
+        {
+            Debug.DrawRay(hitPosition, -Vector3.up * hit.distance);
+            floorPosition = hit.point;             //Posizione sul piano.
+        }
+    }
+    void MoveCharacter()                          //Accelerazione, inerzia e gravità.
+    {
+        if (CarScriptAR.fuoriPista == false && CarScriptAR.groundedAR == true)  //Solo se l'auto è in pista e a contatto col piano.
+        {
+            if (IntefacciaTouch.imAccelerating == true)
+            {
+                if (Speed < MaxSpeed)
+                {
+                    Speed = Speed + (Acceleration * Time.deltaTime);   //L'auto procede in avanti.
+                }
+                if (Speed > MaxSpeed)
+                {
+                    Speed = MaxSpeed;                                  //Finito il boost torna alla velocità massima normale.
+                }
+            }
+            else if (Speed > 0)
+            {
+                Speed = Speed - inertia * Time.deltaTime;              //L'auto smorza la velocità per inerzia.
+            }
+            if (Speed < 0)
+            {
+                Speed = 0;                                             //Nessuna retromarcia.
+            }
+        }
+        if (CarScriptAR.fuoriPista == true)  //Fuori pista l'auto resta ferma.
+        {
+            Speed = 0;
+        }
+        yVelocita += gravity * Time.deltaTime;    //Gravità lungo l'asse y.
+        character.position = new Vector3(floorPosition.x, character.position.y - yVelocita, floorPosition.z);
+        if (character.position.y < floorPosition.y)   //L'auto non scende sotto il piano.
+        {
+            character.position = new Vector3(floorPosition.x, floorPosition.y, floorPosition.z);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the NGUI UISprite widget.
+using UnityEngine;
+
+public class UISprite : MonoBehaviour
+{
+}

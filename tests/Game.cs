@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+// The engine is one static world, as Unity's is: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Plays a scene through the host, as `play SCENE` with these commands would, from a fresh start.
+public static class Game
+{
+	public static string Play(string scene, string commands, Action setup = null, bool client = false)
+	{
+		Player.roots.Clear();
+		Player.coroutines.Clear();
+		Player.pendingLevel = null;
+		Input.fingers.Clear();
+		Time.now = 0;
+		Time.timeScale = 1;
+		AudioListener.pause = false;
+		PlayerPrefs.store.Clear();
+		Network.Disconnect();
+		BluetoothMultiplayerAndroid.SetMode(BluetoothMultiplayerModes.None);
+		if (setup != null) setup();
+		StringWriter output = new StringWriter();
+		Host host = new Host(output);
+		host.Start(scene, client);
+		foreach (string line in commands.Split('\n')) host.Run(line);
+		host.Flush();
+		return output.ToString();
+	}
+}
