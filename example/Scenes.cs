@@ -55,6 +55,83 @@ public static partial class Scenes
 
 	public static Vector3 At(float x, float y, float z) { return new Vector3(x, y, z); }
 
+	// Sets a script's field by name, for the references its type alone can't tell.
+	public static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+
+	// A box collider of the given size; a trigger on layer 2, so the ground rays pass through it.
+	public static Collider Box(GameObject g, Vector3 size, bool trigger)
+	{
+		Collider box = g.AddComponent<Collider>();
+		box.size = size;
+		box.isTrigger = trigger;
+		if (trigger) g.layer = 2;
+		return box;
+	}
+
+	// A flat ground box with its top at y 0 and a closed oval path 1 above it: two bends of the given radius joined
+	// by straights along x, points evenly spaced, the last on the first.
+	public static Transform[] Track(string name, Vector3 centre, float radius, float straight)
+	{
+		GameObject ground = Obj(name + " ground");
+		ground.transform.position = At(centre.x, -0.5f, centre.z);
+		Box(ground, At(straight + 2 * radius + 20, 1, 2 * radius + 20), false);
+		Transform path = Obj(name).transform;
+		float bend = Mathf.PI * radius, length = 2 * straight + 2 * bend;
+		int n = 60;
+		Transform[] points = new Transform[n + 1];
+		for (int i = 0; i <= n; i++)
+		{
+			float s = length * (i % n) / n, x, z;
+			if (s < straight) { x = -straight / 2 + s; z = -radius; }
+			else if (s < straight + bend) { float a = (s - straight) / radius; x = straight / 2 + radius * Mathf.Sin(a); z = -radius * Mathf.Cos(a); }
+			else if (s < 2 * straight + bend) { x = straight / 2 - (s - straight - bend); z = radius; }
+			else { float a = (s - 2 * straight - bend) / radius; x = -straight / 2 - radius * Mathf.Sin(a); z = radius * Mathf.Cos(a); }
+			points[i] = Obj("P" + i, path).transform;
+			points[i].position = At(centre.x + x, 1, centre.z + z);
+		}
+		return points;
+	}
+
+	// A trigger box across the path at the given fraction of it.
+	public static GameObject Gate(string name, Transform[] path, float at, params Type[] scripts)
+	{
+		GameObject gate = Obj(name, null, scripts);
+		gate.transform.position = iTween.PointOnPath(path, at);
+		gate.transform.LookAt(iTween.PointOnPath(path, at + 0.01f));
+		Box(gate, At(6, 4, 0.5f), true);
+		return gate;
+	}
+
+	// The slot: the character moved along the path by its controller, with the joint anchor Cube1 and the reset marker
+	// Controller under it; the car hangs from Cube1 by its joint, turned 270 degrees from the character as the car
+	// scripts' reset puts it, its pivot 0.25 under the track, as the car scripts' ground ray expects.
+	public static GameObject Car(string carName, string characterName, Type controller, Transform[] path, params Type[] scripts)
+	{
+		GameObject character = Obj(characterName, null, controller);
+		character.transform.position = At(path[0].position.x, 0, path[0].position.z);
+		character.transform.LookAt(At(path[1].position.x, 0, path[1].position.z));
+		Set(character.GetComponent<MonoBehaviour>(), "controlPath", path);
+		Set(character.GetComponent<MonoBehaviour>(), "character", character.transform);
+		GameObject anchor = Obj("Cube1", character.transform);
+		anchor.transform.localPosition = At(0, -0.25f, 0);
+		anchor.AddComponent<Rigidbody>().isKinematic = true;
+		Obj("Controller", character.transform).transform.localPosition = At(0, -0.25f, 0);
+
+		GameObject car = Obj(carName);
+		car.transform.position = anchor.transform.position;
+		car.transform.eulerAngles = At(0, character.transform.eulerAngles.y + 270, 0);
+		car.layer = 2;
+		car.AddComponent<Rigidbody>();
+		car.AddComponent<AudioSource>();
+		Box(car, At(0.6f, 0.2f, 0.6f), false).center = At(0, 0.35f, 0);
+		ConfigurableJoint joint = car.AddComponent<ConfigurableJoint>();
+		joint.yMotion = ConfigurableJointMotion.Free;
+		joint.angularZMotion = ConfigurableJointMotion.Limited;
+		joint.connectedBody = anchor.rigidbody;
+		foreach (Type t in scripts) car.AddComponent(t);
+		return car;
+	}
+
 	// Fills every public field still empty by its type, as the inspector would hold it.
 	static void Fill(Component c)
 	{
@@ -78,7 +155,7 @@ public static partial class Scenes
 				value = g;
 			}
 			else if (t == typeof(Transform)) value = Obj(f.Name, c.transform).transform;
-			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) value = Obj(f.Name, c.transform).AddComponent(t);
+			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) value = c.gameObject.GetComponent(t) ?? Obj(f.Name, c.transform).AddComponent(t);
 			if (value != null) f.SetValue(c, value);
 		}
 	}

@@ -29,7 +29,7 @@ namespace UnityEngine
 	public static class GUI
 	{
 		// A group is an area or a scroll view: its origin on screen and where GUILayout puts the next control.
-		class Group { public float x, y, width, cx, cy, rowHeight; public bool horizontal; }
+		class Group { public float x, y, width, cx, cy; public bool horizontal; }
 		const float Row = 25, DefaultWidth = 100;
 		static List<Group> groups = new List<Group>();
 		static GUISkin current;

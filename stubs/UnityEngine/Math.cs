@@ -31,7 +31,7 @@ namespace UnityEngine
 		internal static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		internal Vector3 normalized { get { float m = magnitude; return m > 1e-6f ? this * (1 / m) : new Vector3(0, 0, 0); } }
-		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
+		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
 	}
 
 	public struct Quaternion
@@ -109,7 +109,7 @@ namespace UnityEngine
 			a = a % 360f;
 			if (a < 0) a += 360f;
 			if (a >= 359.9999f) a = 0;
-			return (float)Math.Round(a, 4);
+			return (float)Math.Round(a, 4) + 0f;
 		}
 	}
 

@@ -164,17 +164,22 @@ namespace UnityEngine.StandIn
 		}
 
 		// Calls a Unity message on a component, whatever its visibility, matching the argument count.
+		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 		internal static object Send(Component c, string message, params object[] args)
 		{
-			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == message && m.GetParameters().Length == args.Length)
-					{
-						// Unity logs a script's exception and goes on with the frame.
-						try { return m.Invoke(c, args); }
-						catch (TargetInvocationException e) { Print("log " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); return null; }
-					}
-			return null;
+			string key = c.GetType().FullName + "." + message + "/" + args.Length;
+			MethodInfo m;
+			if (!messages.TryGetValue(key, out m))
+			{
+				for (Type t = c.GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					foreach (MethodInfo candidate in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (candidate.Name == message && candidate.GetParameters().Length == args.Length) m = candidate;
+				messages[key] = m;
+			}
+			if (m == null) return null;
+			// Unity logs a script's exception and goes on with the frame.
+			try { return m.Invoke(c, args); }
+			catch (TargetInvocationException e) { Print("log " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); return null; }
 		}
 		static void SendAll(GameObject g, string message, object arg)
 		{
