@@ -146,9 +146,7 @@ public class PhilsRoommenu : MonoBehaviour {
 			Debug.Log("none");
 			}
 		}
-		// Unlike tracks 3 to 6, this is not also gated on its own key, so once track 2 has stars
-		// the plain button and the star button are drawn on the same rect.
-		if(PlayerPrefs.HasKey("Track1Stars"))
+		if(PlayerPrefs.HasKey("Track1Stars") && !PlayerPrefs.HasKey("Track2Stars"))
 		{
 			if (GUI.Button(new Rect(0.4f*Screen.width,0.25f*Screen.height, 0.15f*Screen.width,0.15f*Screen.width), "2"))
 		    {
@@ -184,7 +182,7 @@ public class PhilsRoommenu : MonoBehaviour {
 			Debug.Log("Nenti");
 			}
 		}
-		// From track 3 on, the plain button only shows until the track has its own stars; after
+		// As on track 2, the plain button only shows until the track has its own stars; after
 		// that the star button takes the slot.
 		if(PlayerPrefs.HasKey("Track2Stars") && !PlayerPrefs.HasKey("Track3Stars")){
 			if (GUI.Button(new Rect(0.7f*Screen.width,0.25f*Screen.height, Screen.width*0.15f,0.15f*Screen.width), "3"))

@@ -180,7 +180,7 @@ public class SpaceStation : MonoBehaviour {
 		
 
 		
-		if(PlayerPrefs.HasKey("Track13Stars")){
+		if(PlayerPrefs.HasKey("Track13Stars") && !PlayerPrefs.HasKey("Track14Stars")){
 			if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.25f,Screen.width*0.15f,Screen.width*0.15f), 
 			              "2")){
 				Application.LoadLevel("Track14AI");
