@@ -11,6 +11,12 @@ public static class Game
 {
 	public static string Play(string scene, string commands, Action setup = null, bool client = false)
 	{
+		// The last play's objects are gone, as in a new run: scripts still holding them see Unity's null.
+		foreach (GameObject g in Player.Objects())
+		{
+			g.destroyed = true;
+			foreach (Component c in g.components) c.destroyed = true;
+		}
 		Player.roots.Clear();
 		Player.coroutines.Clear();
 		Player.pendingLevel = null;
