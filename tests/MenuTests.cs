@@ -35,7 +35,7 @@ public class MenuTests
 		string output = Game.Play("main_menu", presses + "\nclick 420 230\nfind Music\nclick 1100 60\nframes 2", () => NewMenuScript.Mute = false);
 		Assert.Contains("level ClassicChoose\nMusic at", output.Replace("\r", ""));
 		Assert.Equal(volume, AudioListener.volume);
-		Assert.Single(Player.Objects().FindAll(g => g.name == "Music"));
+		Assert.Single(Player.Objects().FindAll(g => g.name == "Musica"));
 	}
 
 	[Fact]
