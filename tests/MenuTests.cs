@@ -32,8 +32,8 @@ public class MenuTests
 	[InlineData("click 1190 80\nclick 1190 80", 1)]
 	public void MuteHoldsAcrossLoadsWithOneMusicObject(string presses, float volume)
 	{
-		string output = Game.Play("main_menu", presses + "\nclick 420 230\nfind Music\nclick 1100 60\nframes 2", () => NewMenuScript.Mute = false);
-		Assert.Contains("level ClassicChoose\nMusic at", output.Replace("\r", ""));
+		string output = Game.Play("main_menu", presses + "\nclick 420 230\nfind Musica\nclick 1100 60\nframes 2", () => NewMenuScript.Mute = false);
+		Assert.Contains("level ClassicChoose\nMusica at", output.Replace("\r", ""));
 		Assert.Equal(volume, AudioListener.volume);
 		Assert.Single(Player.Objects().FindAll(g => g.name == "Musica"));
 	}
@@ -118,9 +118,9 @@ public class MenuTests
 	public void GarageArrowsMoveOneCar()
 	{
 		string output = Game.Play("Garage", "click 1150 360\nframes 9\nfind Main Camera\nframes 5\nfind Main Camera\nclick 100 360\nframes 10\nfind Main Camera");
-		Assert.Contains("Main Camera at (-1.00, 1.00, -10.00)", output);
-		Assert.Contains("Main Camera at (0.00, 1.00, -10.00)", output);
-		Assert.Contains("Main Camera at (-10.00, 1.00, -10.00)", output);
+		Assert.Contains("Main Camera at (-1.0, 1.0, -10.0)", output);
+		Assert.Contains("Main Camera at (0.0, 1.0, -10.0)", output);
+		Assert.Contains("Main Camera at (-10.0, 1.0, -10.0)", output);
 	}
 
 	[Theory]
