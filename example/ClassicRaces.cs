@@ -26,6 +26,8 @@ public static partial class Scenes
 		Set(car.GetComponent<CarScript2>(), "car", body);
 		Set(car.GetComponent<CarScript2>(), "Posizionamento", GameObject.Find("Character/Controller"));
 		Set(car.GetComponent<CarScript2>(), "RotazioneAssoluta", GameObject.Find("Character"));
+		car.GetComponent<CarScript2>().maxwheelspin = 20;
+		car.GetComponent<CarScript2>().spinAccel = 40;
 		GameObject.Find("Character").GetComponent<Controller>().inertia = 0.005f;
 		Obj("Lowpoly", body.transform, typeof(MeshRenderer), typeof(DestroyLowpoly));
 		Obj("CarsOneFour", body.transform, typeof(MeshRenderer), typeof(destroyCarsOneFour));

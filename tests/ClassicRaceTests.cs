@@ -1,0 +1,111 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class ClassicRaceTests
+{
+	const string Throttle = "touch 1000 100\n", Pause = "touch 1200 620\nframes 1\nlift\n";
+
+	static string[] Labels(string output, string label)
+	{
+		MatchCollection m = Regex.Matches(output, label + " +(\\d\\d:\\d\\d:\\d\\d\\d)");
+		string[] all = new string[m.Count];
+		for (int i = 0; i < m.Count; i++) all[i] = m[i].Groups[1].Value;
+		return all;
+	}
+	static string Last(string[] a) { return a[a.Length - 1]; }
+	static int Pref(string output, string key) { return int.Parse(Regex.Match(output, key + "\tint\t(\\d+)").Groups[1].Value); }
+	static float[] Where(string output, string name, int nth)
+	{
+		Match m = Regex.Matches(output, name + " at \\((\\S+), (\\S+), (\\S+)\\)")[nth];
+		float[] p = new float[3];
+		for (int i = 0; i < 3; i++) p[i] = float.Parse(m.Groups[i + 1].Value, CultureInfo.InvariantCulture);
+		return p;
+	}
+
+	// Night race: a slide scored and banked fills a tenth of the boost bar, the boost drains it, and two crossings
+	// later the best lap shown is the one saved.
+	[Fact]
+	public void NightRaceBanksDriftBoostsAndSavesTheBestLapShown()
+	{
+		string output = Game.Play("Night_track", Throttle + "wait 15\nscreen\nlift\nwait 1.2\nscreen\n" +
+			"touch 1000 100 200 100\nwait 0.5\nscreen\nwait 130\nscreen\nprefs");
+		Assert.Contains("uilabel uimultiplier x5", output);
+		Assert.Matches("uilabel uiscore [1-9]\\d{3}", output);
+		Assert.Matches("uibar energia 0.1\nuilabel uitotal Total [1-9]\\d{3}", output);
+		Assert.Matches("uibar energia 0\nuilabel uitotal Total [1-9]\\d{3}", output);
+		string best = Last(Labels(output, "Best"));
+		Assert.Equal(Last(Labels(output, "Previous")), best);
+		Assert.Equal(best, string.Format("{0:00}:{1:00}:{2:000}", Pref(output, "Best minN"), Pref(output, "best secN"), Pref(output, "best milN")));
+	}
+
+	// A second lap slower than the first leaves the best and its save alone; a faster one replaces them.
+	[Theory]
+	[InlineData("wait 5\nlift\nwait 15\n" + Throttle + "wait 76\nscreen\nwait 84", true)]
+	[InlineData("wait 84\nscreen\nwait 1\nlift\nwait 15\n" + Throttle + "wait 80", false)]
+	public void OnlyAFasterLapBecomesTheBest(string drive, bool secondLapFaster)
+	{
+		string output = Game.Play("Scene3", Throttle + drive + "\nscreen\nprefs");
+		string[] best = Labels(output, "Best"), previous = Labels(output, "Previous");
+		string first = best[0], second = Last(previous);
+		Assert.Equal(first, previous[0]);
+		Assert.Equal(secondLapFaster, string.CompareOrdinal(second.Substring(0, 5), first.Substring(0, 5)) < 0);
+		Assert.Equal(secondLapFaster ? second : first, Last(best));
+		Assert.Equal(Last(best).Substring(0, 5), string.Format("{0:00}:{1:00}", Pref(output, "Best min"), Pref(output, "Best sec")));
+	}
+
+	// Sliding past 45 degrees throws the car off and drops the slide's score; 2 s later it is back on its slot and drives on.
+	[Fact]
+	public void ACarThrownOffIsPutBackAfterTwoSeconds()
+	{
+		string output = Game.Play("Scene3", Throttle + "wait 15.8\nfind Slotcar\nwait 1.3\nfind Slotcar\n" +
+			"wait 0.5\nfind Slotcar\nfind Character\nwait 4\nfind Slotcar\nscreen");
+		Assert.True(Where(output, "Slotcar", 0)[1] > 5);
+		Assert.True(Where(output, "Slotcar", 1)[1] > 5);
+		float[] back = Where(output, "Slotcar", 2), slot = Where(output, "Character", 0), later = Where(output, "Slotcar", 3);
+		Assert.Equal(slot[0], back[0]);
+		Assert.Equal(slot[2], back[2]);
+		Assert.True(later[0] > back[0] + 1);
+		Assert.Contains("Total 0\n", output);
+	}
+
+	// The pause area freezes the race and its sound; the menu speaks the chosen language and each button does its part.
+	[Fact]
+	public void PauseMenuStopsTheRaceAndItsButtonsWork()
+	{
+		string output = Game.Play("Scene3", Throttle + "wait 5\n" + Pause + "screen\nwait 2\nscreen\n" +
+			"click 500 300\nwait 1\nscreen\n" + Pause + "click 500 400\n" + Pause + "click 500 500",
+			delegate { PlayerPrefs.SetString("Lingua", "Italiano"); });
+		string[] lap = Labels(output, "Lap time");
+		Assert.Equal(lap[0], lap[1]);
+		Assert.NotEqual(lap[1], lap[2]);
+		foreach (string b in new[] { "Riprendi", "Vai ai menu", "Riavvia", "Esci" })
+			Assert.Equal(2, Regex.Matches(output, "button .* " + b + "\n").Count);
+		Assert.Equal(2, Regex.Matches(output, "level Scene3").Count);
+		Assert.EndsWith("quit\n", output);
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData("Scene3", "Best min", "Online_leaderboard")]
+	[InlineData("Scene3", null, "main_menu")]
+	[InlineData("Night_track", "Best minN", "Online_leaderboardN")]
+	public void MainMenuGoesToTheLeaderboardOnlyWithASavedBest(string scene, string best, string next)
+	{
+		string output = Game.Play(scene, Pause + "click 500 200", delegate { if (best != null) PlayerPrefs.SetInt(best, 1); });
+		Assert.Contains("level " + next + "\n", output);
+	}
+
+	// Each lesson trigger crossed shows its hint in the chosen language for 3 s.
+	[Fact]
+	public void TutorialLessonsShowTheirHintsForThreeSeconds()
+	{
+		string commands = Throttle + "wait 3\nlift\n";
+		for (int i = 0; i < 30; i++) commands += "wait 0.5\nscreen\n";
+		string output = Game.Play("Tutorial", commands, delegate { PlayerPrefs.SetString("Lingua", "Spagnolo"); });
+		foreach (string hint in new[] { "Curva! Suelte", "Equilibrar el acelerador", "Si usted tiene un poco de boost" })
+			Assert.InRange(Regex.Matches(output, hint).Count, 5, 6);
+	}
+}
