@@ -141,6 +141,7 @@ public class LeaderBoardAR : MonoBehaviour {
 						PlayerPrefs.SetString("nome", playerName);
 					}
 				}
+				GUILayout.EndHorizontal();
 			}
 			if(PlayerPrefs.HasKey("nome")){
 				playerName = PlayerPrefs.GetString("nome");
@@ -150,9 +151,6 @@ public class LeaderBoardAR : MonoBehaviour {
 				StartCoroutine(GetScores());
 				gs = gameState.leaderboard;
 			}
-			// This EndHorizontal runs even when the name branch above did not open a horizontal
-			// group.
-			GUILayout.EndHorizontal();
 		}
 		//show scores if leaderboard
 		if(gs == gameState.leaderboard){
