@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+// The leaderboard server replacement on a free port, reached by the WWW stand-in through http_proxy
+// (read when the first WWW is made, so set here, before any).
+public class Dreamlo : IDisposable
+{
+	readonly Process server;
+
+	public Dreamlo()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "dreamlo.dll"));
+		start.ArgumentList.Add(port.ToString());
+		server = Process.Start(start);
+		Assert.StartsWith("dreamlo stand-in listening", server.StandardOutput.ReadLine());
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+	}
+
+	public void Dispose()
+	{
+		server.Kill();
+		server.WaitForExit();
+	}
+}
+
+public class LeaderboardTests : IClassFixture<Dreamlo>
+{
+	// A classic best lap as Checkpoint saves it.
+	static void Lap(int min, int sec, int mil)
+	{
+		PlayerPrefs.SetInt("Best min", min);
+		PlayerPrefs.SetInt("Best sec", sec);
+		PlayerPrefs.SetInt("best mil", mil);
+	}
+
+	[Fact]
+	public void NamedBestLapsAreListedFastestFirst()
+	{
+		string first = Game.Play("Online_leaderboard", "frames 2\nscreen\nsend InsertingName Ann", () => Lap(0, 59, 7));
+		Assert.Contains("uilabel NamePlace INSERT YOUR NAME!", first);
+		Assert.Contains("log Ann", first);
+		Dictionary<string, object> ann = new Dictionary<string, object>(PlayerPrefs.store);
+		// Her next visit submits the lap under the stored name and lists the board.
+		string again = Game.Play("Online_leaderboard", "frames 5\nscreen", () => { foreach (var kv in ann) PlayerPrefs.store[kv.Key] = kv.Value; });
+		Assert.Contains("uilabel Label 1. Ann\nuilabel Time 00-59-007\n", again);
+		string bob = Game.Play("Online_leaderboard", "frames 5\nscreen", () => { Lap(0, 48, 123); PlayerPrefs.SetString("nome", "Bob"); });
+		Assert.Contains("uilabel Label 1. Bob\nuilabel Time 00-48-123\nuilabel Label 2. Ann\nuilabel Time 00-59-007\n", bob);
+	}
+
+	// The lap is packed as mmsssmmm and shown as mm-ss-mmm; Fastest only ever drops.
+	[Theory]
+	[InlineData(null, "Inglese", "Your best: 01-23-456", 123456)]
+	[InlineData(59007, "Italiano", "Tuo tempo: 00-59-007", 59007)]
+	[InlineData(200000, "Portoghese", "Seu tempo: 01-23-456", 123456)]
+	public void YourBestShowsTheFastestLapEver(int? fastest, string language, string shown, int kept)
+	{
+		string output = Game.Play("Online_leaderboard", "frames 2\nscreen", () =>
+		{
+			Lap(1, 23, 456);
+			if (fastest != null) PlayerPrefs.SetInt("Fastest", fastest.Value);
+			PlayerPrefs.SetString("Lingua", language);
+		});
+		Assert.Contains("uilabel YourBest " + shown + "\n", output);
+		Assert.Equal(kept, PlayerPrefs.GetInt("Fastest"));
+	}
+
+	// Tweeting stores the unlock, and Destroy_RearWing then leaves the wing on the car.
+	[Theory]
+	[InlineData("send TweetToUnlock", true)]
+	[InlineData("", false)]
+	public void TweetingUnlocksTheRearWing(string command, bool kept)
+	{
+		string output = Game.Play("Online_leaderboard", "frames 1\n" + command, () => Lap(0, 59, 7));
+		Assert.Equal(kept, output.Contains("url http://twitter.com/intent/tweet?text=My+best+lap+in+classic+mode+is%3A+00-59-007"));
+		GameObject wing = Scenes.Obj("RearWing", null, typeof(Destroy_RearWing));
+		Player.Frame();
+		Assert.Equal(kept, wing != null);
+	}
+}
