@@ -5,7 +5,7 @@ public static partial class Scenes
 {
 	static void Menus()
 	{
-		table["splash"] = delegate { Obj("Splash", null, typeof(splash)); };
+		table["splash"] = delegate { Obj("Splash", null, typeof(splash), typeof(TargetFramerate)); };
 		table["main_menu"] = delegate
 		{
 			Obj("Menu", null, typeof(NewMenuScript));
@@ -31,5 +31,7 @@ public static partial class Scenes
 		};
 		table["ARChoose"] = delegate { Obj("Menu", null, typeof(ARSubmenuOne)); };
 		table["AR_submenu"] = delegate { Obj("Menu", null, typeof(AR_Submenu)); };
+		// The instructions for the printed track, and the way back.
+		table["ARGarage"] = delegate { Obj("Menu", null, typeof(instruct_screen), typeof(ReturnButton)); };
 	}
 }

@@ -168,7 +168,7 @@ public class Checkpoint : MonoBehaviour
 		if (other.name == "Slotcar" || other.name == "SlotcarBMW" || other.name == "SlotcarF1" || other.name == "Slotcar500") {
 						// Restarts the lap clock at this crossing.
 						Awake ();
-						bluffmil=Random.value*10;
+						bluffmil=(int)(Random.value*10);
 						lap ++;
 						start = true;
 						if (lap == 1) {

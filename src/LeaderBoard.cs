@@ -268,10 +268,10 @@ public class LeaderBoard : MonoBehaviour {
 	}
 	
 	public void InsertingName(){
-		// The placeholder text is not stored as a name, but the score is still sent with the
-		// previous playerName.
+		// The placeholder text is not stored as a name; the score goes with the stored name.
 		if(UIInput.current.value != "INSERT YOUR NAME!")
 			PlayerPrefs.SetString("nome",UIInput.current.value);
+		playerName = PlayerPrefs.GetString("nome");
 		NamePlace.SetActive(false);
 		StartCoroutine(AddScore());
 		StartCoroutine(GetScores());

@@ -241,6 +241,7 @@ public class LeaderBoardNight : MonoBehaviour
 		// make sure to get your player's name
 		if(UIInput.current.value != "INSERT YOUR NAME!")
 		{PlayerPrefs.SetString("nome",UIInput.current.value);}
+		playerName = PlayerPrefs.GetString("nome");
 
 		NamePlace.SetActive(false);
 		StartCoroutine(AddScore()); 

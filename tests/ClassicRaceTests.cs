@@ -52,7 +52,7 @@ public class ClassicRaceTests
 		Assert.Equal(first, previous[0]);
 		Assert.Equal(secondLapFaster, string.CompareOrdinal(second.Substring(0, 5), first.Substring(0, 5)) < 0);
 		Assert.Equal(secondLapFaster ? second : first, Last(best));
-		Assert.Equal(Last(best).Substring(0, 5), string.Format("{0:00}:{1:00}", Pref(output, "Best min"), Pref(output, "Best sec")));
+		Assert.Equal(Last(best), string.Format("{0:00}:{1:00}:{2:000}", Pref(output, "Best min"), Pref(output, "Best sec"), Pref(output, "best mil")));
 	}
 
 	// Sliding past 45 degrees throws the car off and drops the slide's score; 2 s later it is back on its slot and drives on.

@@ -48,13 +48,9 @@ public class LeaderboardTests : IClassFixture<Dreamlo>
 	[Fact]
 	public void NamedBestLapsAreListedFastestFirst()
 	{
-		string first = Game.Play("Online_leaderboard", "frames 2\nscreen\nsend InsertingName Ann", () => Lap(0, 59, 7));
+		string first = Game.Play("Online_leaderboard", "frames 2\nscreen\nsend InsertingName Ann\nframes 5\nscreen", () => Lap(0, 59, 7));
 		Assert.Contains("uilabel NamePlace INSERT YOUR NAME!", first);
-		Assert.Contains("log Ann", first);
-		Dictionary<string, object> ann = new Dictionary<string, object>(PlayerPrefs.store);
-		// Her next visit submits the lap under the stored name and lists the board.
-		string again = Game.Play("Online_leaderboard", "frames 5\nscreen", () => { foreach (var kv in ann) PlayerPrefs.store[kv.Key] = kv.Value; });
-		Assert.Contains("uilabel Label 1. Ann\nuilabel Time 00-59-007\n", again);
+		Assert.Contains("uilabel Label 1. Ann\nuilabel Time 00-59-007\n", first);
 		string bob = Game.Play("Online_leaderboard", "frames 5\nscreen", () => { Lap(0, 48, 123); PlayerPrefs.SetString("nome", "Bob"); });
 		Assert.Contains("uilabel Label 1. Bob\nuilabel Time 00-48-123\nuilabel Label 2. Ann\nuilabel Time 00-59-007\n", bob);
 	}
