@@ -70,7 +70,7 @@ public class PausaAR : MonoBehaviour
 		GUI.skin.box.font=pauseMenuFont;
 		GUI.skin.button.font=pauseMenuFont;
 		
-		if(IntefacciaTouch.imPausing==true||IntefacciaTouchMulti.imPausing==true)
+		if(IntefacciaTouch.imPausing==true||IntefacciaTouchMulti.imPausing==true||IntefacciaTouchMulti2.imPausing2==true)
 		{
 			//riprendi
 			if(GUI.Button(new Rect(Screen.width*.35f,Screen.height*.35f,Screen.width*.3f,Screen.height*.15f),riprendi))
@@ -81,6 +81,7 @@ public class PausaAR : MonoBehaviour
 				Screen.showCursor=false;
 				IntefacciaTouch.imPausing=false;
 				IntefacciaTouchMulti.imPausing=false;
+				IntefacciaTouchMulti2.imPausing2=false;
 			}
 			//Main Menu
 			if(GUI.Button(new Rect(Screen.width*.35f,Screen.height*.2f,Screen.width*.3f,Screen.height*.15f),mainmenu))
@@ -139,6 +140,7 @@ public class PausaAR : MonoBehaviour
 				Screen.showCursor=false;
 				IntefacciaTouch.imPausing=false;
 				IntefacciaTouchMulti.imPausing=false;
+				IntefacciaTouchMulti2.imPausing2=false;
 			}
 			//riavvia
 			if(GUI.Button(new Rect(Screen.width*.35f,Screen.height*.5f,Screen.width*.3f,Screen.height*.15f),riavvia))
@@ -184,6 +186,7 @@ public class PausaAR : MonoBehaviour
 				Screen.showCursor=false;
 				IntefacciaTouch.imPausing=false;
 				IntefacciaTouchMulti.imPausing=false;
+				IntefacciaTouchMulti2.imPausing2=false;
 			}
 			//esci dal gioco
 			if(GUI.Button(new Rect(Screen.width*.35f,Screen.height*.65f,Screen.width*.3f,Screen.height*.15f),esci))

@@ -34,8 +34,10 @@ public static class BluetoothMultiplayerAndroid
         return true;
     }
 
+    // Turning Bluetooth off drops the link.
     public static bool BluetoothDisable()
     {
+        Network.Disconnect();
         return true;
     }
 }
