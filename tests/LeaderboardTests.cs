@@ -8,13 +8,12 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
-// The leaderboard server replacement on a free port, reached by the WWW stand-in through http_proxy
-// (read when the first WWW is made, so set here, before any).
-public class Dreamlo : IDisposable
+// The leaderboard server replacement on a free port, reached by the WWW stand-in through http_proxy. HttpClient
+// reads the proxy once, at the first request of the run, so the server starts as the test assembly loads.
+static class Dreamlo
 {
-	readonly Process server;
-
-	public Dreamlo()
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void Start()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
@@ -23,19 +22,14 @@ public class Dreamlo : IDisposable
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
 		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "dreamlo.dll"));
 		start.ArgumentList.Add(port.ToString());
-		server = Process.Start(start);
-		Assert.StartsWith("dreamlo stand-in listening", server.StandardOutput.ReadLine());
+		Process server = Process.Start(start);
+		server.StandardOutput.ReadLine();
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-	}
-
-	public void Dispose()
-	{
-		server.Kill();
-		server.WaitForExit();
+		AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
 	}
 }
 
-public class LeaderboardTests : IClassFixture<Dreamlo>
+public class LeaderboardTests
 {
 	// A classic best lap as Checkpoint saves it.
 	static void Lap(int min, int sec, int mil)
