@@ -98,7 +98,7 @@ public class CheckpointAiMode : MonoBehaviour
         RedAudio.loop = false;
         RedAudio.clip = Red;
 
-        GreenAudio.volume = GreenVolume;
+        RedAudio.volume = RedVolume;
         GreenAudio.loop = false;
         GreenAudio.clip = Green;
         GreenAudio.volume = GreenVolume;
