@@ -1,9 +1,53 @@
-// AiRaces scenes.
+// Races against the computer: Track1AI..Track18AI, one rig for all.
 using UnityEngine;
 
 public static partial class Scenes
 {
 	static void AiRaces()
 	{
+		for (int n = 1; n <= 18; n++) table["Track" + n + "AI"] = AiRace;
+	}
+
+	// The player's car on the inner slot, the computer's on the outer one, the line with the countdown, lap, result and
+	// buttons, the touch interface and the pause menu.
+	static void AiRace()
+	{
+		Transform[] path = Track("Path", At(0, 0, 0), 10, 20);
+		CarScriptAiMode player = Car("Slotcar", "Character", typeof(ControllerAiMode), path, typeof(CarScriptAiMode)).GetComponent<CarScriptAiMode>();
+		player.Posizionamento = GameObject.Find("Character/Controller");
+		player.RotazioneAssoluta = GameObject.Find("Character");
+		player.forOneStar = 1000; // one star up to 1000, two up to forThreeStars (2000), three above
+		GameObject.Find("Character").GetComponent<ControllerAiMode>().inertia = 0.005f;
+		Hidden(player, "stellavuotauno", "stellavuotadue", "stellavuotatre", "stellapienauno", "stellapienadue", "stellapienatre",
+			"punteggiodrift", "penalitafinale", "totalefinale");
+
+		Transform[] lane = Track("PathAI", At(0, 0, 0), 11.5f, 20);
+		CarScriptAi computer = Car("SlotcarAI", "CharacterAI", typeof(ControllerAi), lane,
+			typeof(CarScriptAi), typeof(CadutaCasualeAI), typeof(RilevamentoContattoAI)).GetComponent<CarScriptAi>();
+		computer.Posizionamento = GameObject.Find("CharacterAI/Controller");
+		computer.RotazioneAssoluta = GameObject.Find("CharacterAI");
+		GameObject.Find("CharacterAI").GetComponent<ControllerAi>().MaXVelAI = 0.08f; // 12.5 s a lap; the player's top is 10 s
+
+		CheckpointAiMode line = Gate("Checkpoint", path, 0.02f, typeof(CheckpointAiMode)).GetComponent<CheckpointAiMode>();
+		Hidden(line, "three", "two", "one", "go", "YouWinOrLose", "ToMenu", "Restarter", "Next");
+		line.three.text = "3";
+		line.two.text = "2";
+		line.one.text = "1";
+		line.go.text = "GO";
+		line.YouWinOrLose.text = "You win!";
+		Obj("Touch", null, typeof(AudioSource), typeof(IntefacciaTouch));
+		Obj("Pausa", null, typeof(Pausa));
+	}
+
+	// Widgets the scene holds switched off until their script shows them: a child named after each field.
+	static void Hidden(Component script, params string[] fields)
+	{
+		foreach (string field in fields)
+		{
+			System.Reflection.FieldInfo f = script.GetType().GetField(field);
+			GameObject g = Obj(field, script.transform);
+			f.SetValue(script, g.AddComponent(f.FieldType));
+			g.SetActive(false);
+		}
 	}
 }
