@@ -5,7 +5,9 @@ public static partial class Scenes
 {
 	static void AiRaces()
 	{
-		for (int n = 1; n <= 18; n++) table["Track" + n + "AI"] = AiRace;
+		for (int n = 1; n <= 12; n++) table["Track" + n + "AI"] = AiRace;
+		// The space station's tracks turn the Earth behind them.
+		for (int n = 13; n <= 18; n++) table["Track" + n + "AI"] = delegate { AiRace(); Obj("Earth", null, typeof(RotazioneTerrestre)); };
 	}
 
 	// The player's car on the inner slot, the computer's on the outer one, the line with the countdown, lap, result and
@@ -13,7 +15,7 @@ public static partial class Scenes
 	static void AiRace()
 	{
 		Transform[] path = Track("Path", At(0, 0, 0), 10, 20);
-		CarScriptAiMode player = Car("Slotcar", "Character", typeof(ControllerAiMode), path, typeof(CarScriptAiMode)).GetComponent<CarScriptAiMode>();
+		CarScriptAiMode player = Car("Slotcar", "Character", typeof(ControllerAiMode), path, typeof(CarScriptAiMode), typeof(Scocca_crash)).GetComponent<CarScriptAiMode>();
 		player.Posizionamento = GameObject.Find("Character/Controller");
 		player.RotazioneAssoluta = GameObject.Find("Character");
 		player.forOneStar = 1000; // one star up to 1000, two up to forThreeStars (2000), three above
@@ -28,7 +30,7 @@ public static partial class Scenes
 		computer.RotazioneAssoluta = GameObject.Find("CharacterAI");
 		GameObject.Find("CharacterAI").GetComponent<ControllerAi>().MaXVelAI = 0.08f; // 12.5 s a lap; the player's top is 10 s
 
-		CheckpointAiMode line = Gate("Checkpoint", path, 0.02f, typeof(CheckpointAiMode)).GetComponent<CheckpointAiMode>();
+		CheckpointAiMode line = Gate("Trasponder", path, 0.02f, typeof(CheckpointAiMode)).GetComponent<CheckpointAiMode>();
 		Hidden(line, "three", "two", "one", "go", "YouWinOrLose", "ToMenu", "Restarter", "Next");
 		line.three.text = "3";
 		line.two.text = "2";

@@ -17,14 +17,14 @@ public static partial class Scenes
 	// slot, the touch interface, the line and the pause menu.
 	static void Ar(System.Type checkpoint)
 	{
-		Obj("ARCamera", null, typeof(ComponentFactoryStarterBehaviour), typeof(Camera), typeof(QCARBehaviour), typeof(KeepAliveBehaviour));
+		Obj("ARCamera", null, typeof(ComponentFactoryStarterBehaviour), typeof(Camera), typeof(QCARBehaviour), typeof(KeepAliveBehaviour), typeof(AttivascenarioVirtuale));
 		Obj("Marker", null, typeof(MeshRenderer), typeof(MeshFilter), typeof(TurnOffBehaviour));
 		Obj("MaskOut", null, typeof(MeshRenderer), typeof(MaskOutBehaviour));
 		GameObject word = Obj("Word", null, typeof(MeshRenderer), typeof(TurnOffWordBehaviour));
 		Obj("Text", word.transform, typeof(MeshRenderer));
 		Obj("Spiega", null, typeof(SpiegaAR));
 		Transform[] path = Track("Path", At(0, 0, 0), 10, 20);
-		GameObject car = Car("Slotcar", "Character", typeof(ControllerAR), path, typeof(CarScriptAR));
+		GameObject car = Car("Slotcar", "Character", typeof(ControllerAR), path, typeof(CarScriptAR), typeof(AutoAtterrata));
 		Set(car.GetComponent<CarScriptAR>(), "Posizionamento", GameObject.Find("Character/Controller"));
 		Set(car.GetComponent<CarScriptAR>(), "RotazioneAssoluta", GameObject.Find("Character"));
 		GameObject.Find("Character").GetComponent<ControllerAR>().inertia = 0.005f;

@@ -21,9 +21,10 @@ public static partial class Scenes
 	static Transform[] Classic(System.Type checkpoint)
 	{
 		Transform[] path = Track("Path", At(0, 0, 0), 10, 20);
-		GameObject car = Car("Slotcar", "Character", typeof(Controller), path, typeof(CarScript2));
+		GameObject car = Car("Slotcar", "Character", typeof(Controller), path, typeof(CarScript2), typeof(Forza_motrice));
 		GameObject body = Obj("car", car.transform, typeof(MeshRenderer), typeof(ApplyCarChose));
 		Set(car.GetComponent<CarScript2>(), "car", body);
+		Set(car.GetComponent<CarScript2>(), "wheelFL", Obj("wheelFL", car.transform, typeof(MeshRenderer), typeof(wheelFL)));
 		Set(car.GetComponent<CarScript2>(), "Posizionamento", GameObject.Find("Character/Controller"));
 		Set(car.GetComponent<CarScript2>(), "RotazioneAssoluta", GameObject.Find("Character"));
 		car.GetComponent<CarScript2>().maxwheelspin = 20;
@@ -40,7 +41,7 @@ public static partial class Scenes
 		shadow.GetComponent<ShadowFollow>().carPosition = car.transform;
 		Obj("Posizione fittizia", null, typeof(Posizione_fittizia1));
 		Obj("Sky", null, typeof(Skyrotation)).GetComponent<Skyrotation>().rotspeed = 1;
-		Obj("Slide Camera", null, typeof(Camera), typeof(Slide_Cam)).GetComponent<Slide_Cam>().dist = 5;
+		Obj("Slide Camera", null, typeof(Camera), typeof(Slide_Cam), typeof(cameraChange)).GetComponent<Slide_Cam>().dist = 5;
 		Obj("Touch", null, typeof(AudioSource), typeof(IntefacciaTouch));
 		if (checkpoint != null) Gate("Checkpoint", path, 0.02f, checkpoint);
 		Obj("Pausa", null, typeof(Pausa));
