@@ -8,40 +8,30 @@ public static partial class Scenes
 		// The row prefabs are named as their copies are looked up: 1, 2, 3 and 100. Both boards rename the
 		// plain row prefab after each copy (to 4, 5 ... 100), so its first copy must come out as "100(Clone)":
 		// a missing "N(Clone)/Label" throws before LeaderBoard's "gen(Clone)" fallback is reached.
-		table["Online_leaderboard"] = delegate
-		{
-			LeaderBoard b = Obj("LeaderBoard", null, typeof(LeaderBoard)).GetComponent<LeaderBoard>();
-			Transform assets = Assets();
-			b.First = Row("1", assets);
-			b.Second = Row("2", assets);
-			b.Third = Row("3", assets);
-			b.Prefab = Row("100", assets);
-			b.nguiName = new UILabel[100];
-			b.nguiTime = new UILabel[100];
-			b.NamePlace = NameBox(b.transform);
-			b.loading = Obj("loading", b.transform, typeof(UISprite));
-			b.tweetToUnlock = Obj("tweetToUnlock", b.transform, typeof(UIButton), typeof(UISprite));
-			b.tweetTime = Obj("tweetTime", b.transform, typeof(UIButton), typeof(UISprite));
-		};
-		table["Online_leaderboardN"] = delegate
-		{
-			LeaderBoardNight b = Obj("LeaderBoard", null, typeof(LeaderBoardNight)).GetComponent<LeaderBoardNight>();
-			Transform assets = Assets();
-			b.First = Row("1", assets);
-			b.Second = Row("2", assets);
-			b.Third = Row("3", assets);
-			b.Prefab = Row("100", assets);
-			b.nguiName = new UILabel[101];
-			b.nguiTime = new UILabel[101];
-			b.NamePlace = NameBox(b.transform);
-			b.loading = Obj("loading", b.transform, typeof(UISprite));
-			b.tweetToUnlock = Obj("tweetToUnlock", b.transform, typeof(UIButton), typeof(UISprite));
-			b.tweetTime = Obj("tweetTime", b.transform, typeof(UIButton), typeof(UISprite));
-		};
+		table["Online_leaderboard"] = delegate { Board(typeof(LeaderBoard), 100); };
+		table["Online_leaderboardN"] = delegate { Board(typeof(LeaderBoardNight), 101); };
 		table["LeadAR"] = delegate { Obj("LeaderBoard", null, typeof(LeaderBoardAR)); };
 		table["LeadAR2"] = delegate { Obj("LeaderBoard", null, typeof(LeaderBoardAR2)); };
 		table["LeadAR3"] = delegate { Obj("LeaderBoard", null, typeof(LeaderBoardAR3)); };
 		table["LeadAR4"] = delegate { Obj("LeaderBoard", null, typeof(LeaderBoardAR4)); };
+	}
+
+	// A board with its row prefabs, its label arrays sized as the script counts its rows, the name box, the loading
+	// sprite and the tweet buttons.
+	static void Board(System.Type script, int rows)
+	{
+		Component b = Obj("LeaderBoard", null, script).GetComponent(script);
+		Transform assets = Assets();
+		Set(b, "First", Row("1", assets));
+		Set(b, "Second", Row("2", assets));
+		Set(b, "Third", Row("3", assets));
+		Set(b, "Prefab", Row("100", assets));
+		Set(b, "nguiName", new UILabel[rows]);
+		Set(b, "nguiTime", new UILabel[rows]);
+		Set(b, "NamePlace", NameBox(b.transform));
+		Set(b, "loading", Obj("loading", b.transform, typeof(UISprite)));
+		Set(b, "tweetToUnlock", Obj("tweetToUnlock", b.transform, typeof(UIButton), typeof(UISprite)));
+		Set(b, "tweetTime", Obj("tweetTime", b.transform, typeof(UIButton), typeof(UISprite)));
 	}
 
 	// Prefabs are assets, out of the scene: they sit under an inactive holder, so only their copies are found and shown.

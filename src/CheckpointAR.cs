@@ -183,7 +183,7 @@ public class CheckpointAR : MonoBehaviour
 		// Slotcar500 is not listed here, so that car never triggers a lap on AR tracks.
 		if (other.name == "Slotcar" || other.name == "SlotcarBMW" || other.name == "SlotcarF1") {
 			Awake ();
-			bluffmil=Random.value*10;
+			bluffmil=(int)(Random.value*10);
 			lap ++;
 			start = true;
 			if (lap == 1) {

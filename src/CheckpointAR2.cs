@@ -208,7 +208,7 @@ public class CheckpointAR2 : MonoBehaviour
 		if (other.name == "Slotcar" || other.name == "SlotcarBMW" || other.name == "SlotcarF1") {
 		
 			Awake ();
-			bluffmil = UnityEngine.Random.value * 10;
+			bluffmil = (int)(UnityEngine.Random.value * 10);
 			lap++;
 			start = true;
 		

@@ -59,6 +59,7 @@ public class ArRaceTests
 		Assert.StartsWith(string.Format("00:{0:00}:", best), shown);
 		Assert.True(string.CompareOrdinal(previous, shown) > 0, previous + " is not slower than " + shown);
 		Assert.Contains("Best sec " + track + "\tint\t" + best, output);
+		Assert.Contains("best mil " + track + "\tint\t" + int.Parse(shown.Substring(6, 3)) + "\n", output);
 		Assert.Equal(3, PlayerPrefs.store.Count);
 	}
 
