@@ -34,7 +34,7 @@ namespace UnityEngine.StandIn
 
 		public static void Connect(bool client) { Network.peer = client ? NetworkPeerType.Client : NetworkPeerType.Server; }
 
-		public static Type FindType(string name)
+		internal static Type FindType(string name)
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
@@ -59,7 +59,6 @@ namespace UnityEngine.StandIn
 			for (int i = 0; i < Input.fingers.Count; i++)
 				Input.fingers[i] = new Touch { pos = Input.fingers[i].pos, state = TouchPhase.Ended };
 		}
-		public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }
 
 		public static List<GameObject> Objects()
 		{
