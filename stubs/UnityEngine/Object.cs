@@ -43,7 +43,7 @@ namespace UnityEngine
 			copy.AwakeTree();
 			return original is GameObject ? copy : map[original];
 		}
-		internal Object ShallowCopy() { Object o = (Object)MemberwiseClone(); return o; }
+		internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
