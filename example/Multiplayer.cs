@@ -21,6 +21,8 @@ public static partial class Scenes
 			GameObject.Find("Character2").AddComponent<destroyP2Stuff>();
 			GameObject.Find("Character2/Cube1").name = "Cube2";
 			GameObject.Find("Character2/Controller").name = "Controller2";
+			GameObject.Find("Character").GetComponent<ControllerAR1>().inertia = 0.005f;
+			GameObject.Find("Character2").GetComponent<ControllerAR2>().inertia = 0.005f;
 			Obj("Touch", null, typeof(IntefacciaTouchMulti), typeof(destroyP1Stuff));
 			Obj("Touch2", null, typeof(IntefacciaTouchMulti2), typeof(destroyP2Stuff));
 			foreach (string name in new[] { "Profilo batteria", "Energia batteria", "Slider", "RiempiSlider" }) Obj(name, null, typeof(GUITexture));

@@ -1,4 +1,4 @@
-// The host: `play [--prefs FILE] [--client] SCENE`, then one command a line on standard input.
+// The host: `play [--prefs FILE] SCENE`, then one command a line on standard input.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,21 +11,19 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		string prefs = null, scene = null;
-		bool client = false;
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--prefs") prefs = args[++i];
-			else if (args[i] == "--client") client = true;
 			else scene = args[i];
 		}
 		if (scene == null)
 		{
-			Console.Error.WriteLine("usage: play [--prefs FILE] [--client] SCENE");
+			Console.Error.WriteLine("usage: play [--prefs FILE] SCENE");
 			return 2;
 		}
 		Host host = new Host(Console.Out);
 		if (prefs != null) PlayerPrefs.Load(prefs);
-		host.Start(scene, client);
+		host.Start(scene);
 		string line;
 		while ((line = Console.In.ReadLine()) != null) host.Run(line);
 		host.Flush();
@@ -62,14 +60,8 @@ public class Host
 		output.Flush();
 	}
 
-	public void Start(string scene, bool client)
+	public void Start(string scene)
 	{
-		Scenes.Client = client;
-		if (client)
-		{
-			BluetoothMultiplayerAndroid.SetMode(BluetoothMultiplayerModes.Client);
-			Player.Connect(true);
-		}
 		Player.Load(scene);
 	}
 

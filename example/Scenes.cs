@@ -7,7 +7,6 @@ using UnityEngine.StandIn;
 
 public static partial class Scenes
 {
-	public static bool Client;
 	static readonly Dictionary<string, Action> table = new Dictionary<string, Action>();
 
 	static Scenes()
@@ -69,7 +68,7 @@ public static partial class Scenes
 	}
 
 	// A flat ground box with its top at y 0 and a closed oval path 1 above it: two bends of the given radius joined
-	// by straights along x, points evenly spaced, the last on the first.
+	// by straights along x, points evenly spaced from the middle of a straight, as a start line sits, the last on the first.
 	public static Transform[] Track(string name, Vector3 centre, float radius, float straight)
 	{
 		GameObject ground = Obj(name + " ground");
@@ -81,7 +80,7 @@ public static partial class Scenes
 		Transform[] points = new Transform[n + 1];
 		for (int i = 0; i <= n; i++)
 		{
-			float s = length * (i % n) / n, x, z;
+			float s = (length * (i % n) / n + straight / 2) % length, x, z;
 			if (s < straight) { x = -straight / 2 + s; z = -radius; }
 			else if (s < straight + bend) { float a = (s - straight) / radius; x = straight / 2 + radius * Mathf.Sin(a); z = -radius * Mathf.Cos(a); }
 			else if (s < 2 * straight + bend) { x = straight / 2 - (s - straight - bend); z = radius; }

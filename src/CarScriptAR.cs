@@ -327,11 +327,11 @@ public class CarScriptAR : MonoBehaviour {
 			// The body is kinematic while it is moved, so the teleport does not pick up velocity
 			// or collide on the way.
 			rigidbody.isKinematic = true;
-			giunto.xMotion = ConfigurableJointMotion.Free;
-			giunto.yMotion = ConfigurableJointMotion.Locked;
-			giunto.zMotion = ConfigurableJointMotion.Free;
-			giunto.angularXMotion = ConfigurableJointMotion.Free;
-			giunto.angularYMotion = ConfigurableJointMotion.Free;
+			giunto.xMotion = ConfigurableJointMotion.Locked;
+			giunto.yMotion = ConfigurableJointMotion.Free;
+			giunto.zMotion = ConfigurableJointMotion.Locked;
+			giunto.angularXMotion = ConfigurableJointMotion.Locked;
+			giunto.angularYMotion = ConfigurableJointMotion.Locked;
 			// Only the "ARRace" track lets the joint roll freely around Z. All other tracks limit
 			// it.
 			if(Application.loadedLevelName == "ARRace"){

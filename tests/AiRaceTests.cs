@@ -37,10 +37,10 @@ public class AiRaceTests
 			+ "wait 0.84\nfind Slotcar\nfind SlotcarAI\nwait 0.2\nscreen\n" + Laps() + Pulses("0.4", "0.4", 5)
 			+ "wait 1\nfind Next\nprefs\nsend ChosedToGoNext\nsend BackToMenu\nframes 1\nscreen");
 		Assert.DoesNotContain("uilabel three", output.Substring(0, output.IndexOf("uilabel uilap Lap 0/3")));
-		InOrder(output, "uilabel three 3", "uilabel two 2", "uilabel one 1", "Slotcar at (-10.0,", "SlotcarAI at (-10.0,", "uilabel go GO",
+		InOrder(output, "uilabel three 3", "uilabel two 2", "uilabel one 1", "Slotcar at (0.0,", "SlotcarAI at (0.0,", "uilabel go GO",
 			"Lap 1/3", "Lap 3/3", "ad shown", "You win!", "Next at", "Track1Stars\tint\t3", "level Track2AI", "level Philsroom",
 			"button (128, 180, 192, 192) 1 [threeStars]", "button (512, 180, 192, 192) 2\n");
-		Assert.DoesNotContain("Next at (-7.9, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", output);
+		Assert.DoesNotContain("Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", output);
 	}
 
 	// Holding the throttle throws the car off in every bend: the computer finishes first.
@@ -51,7 +51,7 @@ public class AiRaceTests
 	{
 		string output = Game.Play("Track12AI", "wait 4\ntouch 1000 100\nwait 90\nscreen\nfind Next\nfind ToMenu\nprefs\nsend ChosedToGoNext",
 			delegate { if (saved) PlayerPrefs.SetInt("Track12Stars", 1); });
-		InOrder(output, "ad shown", "You lose!", "Next at (-7.9, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", "ToMenu at (-7.9, 1.0, -10.0) euler (0.0, 0.0, 0.0) active");
+		InOrder(output, "ad shown", "You lose!", "Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", "ToMenu at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) active");
 		Assert.Equal(saved, output.Contains("Track12Stars"));
 		Assert.Equal(saved, output.Contains("level Track13AI"));
 	}

@@ -79,6 +79,17 @@ public class ArRaceTests
 		Assert.Contains(expected, screens[2]);
 	}
 
+	// A car thrown off in a bend is put back on its slot 2 s later and drives on with the throttle.
+	[Fact]
+	public void ACarThrownOffDrivesAgainAfterItsPutBack()
+	{
+		string output = Game.Play("ARRace", "click 640 360\ntouch 1000 100\nwait 3\nfind Slotcar\nlift\nwait 2.5\nfind Slotcar\n" + Drive(3, 0.3) + "find Slotcar");
+		float[] thrown = ClassicRaceTests.Where(output, "Slotcar", 0), back = ClassicRaceTests.Where(output, "Slotcar", 1), later = ClassicRaceTests.Where(output, "Slotcar", 2);
+		Assert.True(thrown[1] > 5);
+		Assert.True(back[1] < 0);
+		Assert.True(System.Math.Abs(later[0] - back[0]) + System.Math.Abs(later[2] - back[2]) > 5);
+	}
+
 	// The garage's fourth car needs a best on all five AR tracks.
 	[Theory]
 	[InlineData(5, "button (512, 144, 256, 144) Select")]

@@ -16,7 +16,7 @@ public class ClassicRaceTests
 	}
 	static string Last(string[] a) { return a[a.Length - 1]; }
 	static int Pref(string output, string key) { return int.Parse(Regex.Match(output, key + "\tint\t(\\d+)").Groups[1].Value); }
-	static float[] Where(string output, string name, int nth)
+	internal static float[] Where(string output, string name, int nth)
 	{
 		Match m = Regex.Matches(output, name + " at \\((\\S+), (\\S+), (\\S+)\\)")[nth];
 		float[] p = new float[3];
@@ -29,7 +29,7 @@ public class ClassicRaceTests
 	[Fact]
 	public void NightRaceBanksDriftBoostsAndSavesTheBestLapShown()
 	{
-		string output = Game.Play("Night_track", Throttle + "wait 15\nscreen\nlift\nwait 1.2\nscreen\n" +
+		string output = Game.Play("Night_track", Throttle + "wait 10.2\nscreen\nlift\nwait 1.2\nscreen\n" +
 			"touch 1000 100 200 100\nwait 0.5\nscreen\nwait 130\nscreen\nprefs");
 		Assert.Contains("uilabel uimultiplier x5", output);
 		Assert.Matches("uilabel uiscore [1-9]\\d{3}", output);
@@ -59,7 +59,7 @@ public class ClassicRaceTests
 	[Fact]
 	public void ACarThrownOffIsPutBackAfterTwoSeconds()
 	{
-		string output = Game.Play("Scene3", Throttle + "wait 15.8\nfind Slotcar\nwait 1.3\nfind Slotcar\n" +
+		string output = Game.Play("Scene3", Throttle + "wait 10.8\nfind Slotcar\nwait 1.3\nfind Slotcar\n" +
 			"wait 0.5\nfind Slotcar\nfind Character\nwait 4\nfind Slotcar\nscreen");
 		Assert.True(Where(output, "Slotcar", 0)[1] > 5);
 		Assert.True(Where(output, "Slotcar", 1)[1] > 5);
@@ -102,7 +102,7 @@ public class ClassicRaceTests
 	[Fact]
 	public void TutorialLessonsShowTheirHintsForThreeSeconds()
 	{
-		string commands = Throttle + "wait 3\nlift\n";
+		string commands = Throttle + "wait 2\nlift\n";
 		for (int i = 0; i < 30; i++) commands += "wait 0.5\nscreen\n";
 		string output = Game.Play("Tutorial", commands, delegate { PlayerPrefs.SetString("Lingua", "Spagnolo"); });
 		foreach (string hint in new[] { "Curva! Suelte", "Equilibrar el acelerador", "Si usted tiene un poco de boost" })

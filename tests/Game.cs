@@ -9,7 +9,7 @@ using UnityEngine.StandIn;
 // Plays a scene through the host, as `play SCENE` with these commands would, from a fresh start.
 public static class Game
 {
-	public static string Play(string scene, string commands, Action setup = null, bool client = false)
+	public static string Play(string scene, string commands, Action setup = null)
 	{
 		// The last play's objects are gone, as in a new run: scripts still holding them see Unity's null.
 		foreach (GameObject g in Player.Objects())
@@ -30,7 +30,7 @@ public static class Game
 		if (setup != null) setup();
 		StringWriter output = new StringWriter();
 		Host host = new Host(output);
-		host.Start(scene, client);
+		host.Start(scene);
 		foreach (string line in commands.Split('\n')) host.Run(line);
 		host.Flush();
 		return output.ToString();

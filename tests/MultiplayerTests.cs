@@ -6,8 +6,8 @@ public class MultiplayerTests
 {
 	const string Host = "click 100 50\n", Join = "click 100 140\n", Throttle = "touch 1000 100\n";
 
-	// The lobby's host or join button, with the host started as player two for joining.
-	static string Lobby(bool client, string commands) { return Game.Play("MultiPlayerChose", (client ? Join : Host) + commands, null, client); }
+	// The lobby's host or join button.
+	static string Lobby(bool client, string commands) { return Game.Play("MultiPlayerChose", (client ? Join : Host) + commands); }
 
 	// What the next frame draws.
 	static string Frame()
@@ -16,12 +16,20 @@ public class MultiplayerTests
 		return string.Join("\n", Player.Drawn);
 	}
 
-	// Hosting: "Ready?", the countdown, the throttle drives car one over the line six times, the win texture, and its
-	// button drops the link and goes to the menu.
+	// The throttle pressed for 0.3 s of every second, count times: the car coasts between presses.
+	static string Pulses(int count)
+	{
+		string pulses = "";
+		for (int i = 0; i < count; i++) pulses += Throttle + "wait 0.3\nlift\nwait 0.7\n";
+		return pulses;
+	}
+
+	// Hosting: "Ready?", the countdown, a pulsed throttle drives car one over the line six times within 80 s, the win
+	// texture, and its button drops the link and goes to the menu.
 	[Fact]
 	public void HostedRaceRunsToTheWinAndTheEndButtonLeaves()
 	{
-		string output = Lobby(false, "wait 1\nscreen\nwait 4.5\nscreen\n" + Throttle + "wait 40\nscreen\nwait 160\nscreen\nclick 640 350");
+		string output = Lobby(false, "wait 1\nscreen\nwait 4.5\nscreen\n" + Pulses(20) + "screen\n" + Pulses(60) + "screen\nclick 640 350");
 		Assert.Contains("level Multiplayerscene2", output);
 		Assert.Contains("Ready?", output);
 		Assert.Contains(" GO\n", output);
