@@ -78,9 +78,11 @@ public class Host
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "click": Player.Click(F(w[1]), F(w[2])); Frames(1); break;
 			case "touch":
+			case "drag":
 				float[] xy = new float[w.Length - 1];
 				for (int i = 1; i < w.Length; i++) xy[i - 1] = F(w[i]);
-				Player.Touch(xy);
+				if (w[0] == "touch") Player.Touch(xy);
+				else Player.Drag(xy);
 				Frames(1);
 				break;
 			case "lift": Player.Lift(); Frames(1); break;

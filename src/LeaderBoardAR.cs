@@ -48,6 +48,7 @@ public class LeaderBoardAR : MonoBehaviour {
 	IEnumerator DeleteScore(){
 		WWW www = new WWW(PRIVATEURL + "/delete/" + WWW.EscapeURL(playerName));
 		yield return www;
+		StartCoroutine(AddScore());
 	}
 	string Clean (string s){
 		s = s.Replace("/",string.Empty);
@@ -131,10 +132,7 @@ public class LeaderBoardAR : MonoBehaviour {
 				
 				if (playerName != string.Empty){
 					if(GUILayout.Button("Save")){
-						// Delete, add and get start together and are not awaited one after
-						// another, so the server may handle them in any order.
 						StartCoroutine(DeleteScore());
-						StartCoroutine(AddScore());
 						
 						StartCoroutine(GetScores());
 						gs = gameState.leaderboard;
@@ -147,7 +145,6 @@ public class LeaderBoardAR : MonoBehaviour {
 				playerName = PlayerPrefs.GetString("nome");
 				StartCoroutine(DeleteScore());
 				playerName = PlayerPrefs.GetString("nome");
-				StartCoroutine(AddScore());
 				StartCoroutine(GetScores());
 				gs = gameState.leaderboard;
 			}

@@ -36,6 +36,7 @@ public class LeaderBoardAR2 : MonoBehaviour {
 	{
 		WWW www=new WWW(PRIVATEURL+"/delete/"+WWW.EscapeURL(playerName));
 		yield return www;
+		StartCoroutine("AddScore");
 	}
 	private string Clean(string s)
 	{
@@ -125,7 +126,7 @@ public class LeaderBoardAR2 : MonoBehaviour {
 				playerName=PlayerPrefs.GetString("nome");
 				StartCoroutine("DeleteScore");
 				playerName=PlayerPrefs.GetString("nome");
-				StartCoroutine("AddScore");StartCoroutine("GetScores");
+				StartCoroutine("GetScores");
 				gs=gameState.leaderboard;
 			}
 		}

@@ -66,6 +66,17 @@ public class LeaderboardTests
 		Assert.Equal(kept, PlayerPrefs.GetInt("Fastest"));
 	}
 
+	// The AR board deletes the player's old entry before adding the best again: every revisit still lists it.
+	[Fact]
+	public void ArBoardRevisitsKeepThePlayersTime()
+	{
+		for (int visit = 0; visit < 4; visit++)
+		{
+			string output = Game.Play("LeadAR", "frames 5\nscreen", () => { PlayerPrefs.SetInt("Best sec AR", 7); PlayerPrefs.SetString("nome", "Cy"); });
+			Assert.Matches(" Cy\nlabel \\(.*\\) 00-07-000\n", output);
+		}
+	}
+
 	// Tweeting stores the unlock, and Destroy_RearWing then leaves the wing on the car.
 	[Theory]
 	[InlineData("send TweetToUnlock", true)]

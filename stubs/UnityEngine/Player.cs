@@ -54,6 +54,14 @@ namespace UnityEngine.StandIn
 			for (int i = 0; i + 1 < xy.Length; i += 2)
 				Input.fingers.Add(new Touch { pos = new Vector2(xy[i], xy[i + 1]), state = TouchPhase.Began });
 		}
+		public static void Drag(params float[] xy)
+		{
+			for (int i = 0; i < Input.fingers.Count && 2 * i + 1 < xy.Length; i++)
+			{
+				Vector2 to = new Vector2(xy[2 * i], xy[2 * i + 1]);
+				Input.fingers[i] = new Touch { pos = to, delta = new Vector2(to.x - Input.fingers[i].pos.x, to.y - Input.fingers[i].pos.y), state = TouchPhase.Moved };
+			}
+		}
 		public static void Lift()
 		{
 			for (int i = 0; i < Input.fingers.Count; i++)

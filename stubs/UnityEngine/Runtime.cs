@@ -41,10 +41,10 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		internal Vector2 pos;
+		internal Vector2 pos, delta;
 		internal TouchPhase state;
 		public Vector2 position { get { return pos; } }
-		public Vector2 deltaPosition { get { return Vector2.zero; } }
+		public Vector2 deltaPosition { get { return delta; } }
 		public TouchPhase phase { get { return state; } }
 	}
 
