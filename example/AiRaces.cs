@@ -15,7 +15,11 @@ public static partial class Scenes
 	static void AiRace()
 	{
 		Transform[] path = Track("Path", At(0, 0, 0), 10, 20);
-		CarScriptAiMode player = Car("Slotcar", "Character", typeof(ControllerAiMode), path, typeof(CarScriptAiMode), typeof(Scocca_crash)).GetComponent<CarScriptAiMode>();
+		CarScriptAiMode player = Car("Slotcar", "Character", typeof(ControllerAiMode), path, typeof(CarScriptAiMode)).GetComponent<CarScriptAiMode>();
+		// The car's body, with its own collider and crash sounds.
+		GameObject body = Obj("Scocca", player.transform, typeof(Scocca_crash));
+		Box(body, At(0.6f, 0.2f, 0.6f), false).center = At(0, 0.35f, 0);
+		body.layer = 2;
 		player.Posizionamento = GameObject.Find("Character/Controller");
 		player.RotazioneAssoluta = GameObject.Find("Character");
 		player.forOneStar = 1000; // one star up to 1000, two up to forThreeStars (2000), three above
@@ -24,11 +28,18 @@ public static partial class Scenes
 			"punteggiodrift", "penalitafinale", "totalefinale");
 
 		Transform[] lane = Track("PathAI", At(0, 0, 0), 11.5f, 20);
-		CarScriptAi computer = Car("SlotcarAI", "CharacterAI", typeof(ControllerAi), lane,
-			typeof(CarScriptAi), typeof(CadutaCasualeAI), typeof(RilevamentoContattoAI)).GetComponent<CarScriptAi>();
+		CarScriptAi computer = Car("SlotcarAI", "CharacterAI", typeof(ControllerAi), lane, typeof(CarScriptAi), typeof(CadutaCasualeAI)).GetComponent<CarScriptAi>();
 		computer.Posizionamento = GameObject.Find("CharacterAI/Controller");
 		computer.RotazioneAssoluta = GameObject.Find("CharacterAI");
 		GameObject.Find("CharacterAI").GetComponent<ControllerAi>().MaXVelAI = 0.08f; // 12.5 s a lap; the player's top is 10 s
+
+		// The contact spots in the middle of the computer's bends, one lane wide: its car falls there when tagged Player.
+		Gate("Contatto", lane, 0.25f, typeof(RilevamentoContattoAI)).GetComponent<Collider>().size = At(1, 4, 0.5f);
+		Gate("Contatto", lane, 0.75f, typeof(RilevamentoContattoAI)).GetComponent<Collider>().size = At(1, 4, 0.5f);
+		// What a car's body meets off its slot: the scenery all round above the track when it flies off, and the track's
+		// trigger, just over a car on its slot, when it is put back and drops onto the track.
+		Box(Obj("Scenario"), At(4000, 10, 4000), true).transform.position = At(0, 6, 0);
+		Box(Obj("col_pista"), At(60, 0.2f, 40), true).transform.position = At(0, 0.35f, 0);
 
 		CheckpointAiMode line = Gate("Trasponder", path, 0.02f, typeof(CheckpointAiMode)).GetComponent<CheckpointAiMode>();
 		Hidden(line, "three", "two", "one", "go", "YouWinOrLose", "ToMenu", "Restarter", "Next");
@@ -37,7 +48,7 @@ public static partial class Scenes
 		line.one.text = "1";
 		line.go.text = "GO";
 		line.YouWinOrLose.text = "You win!";
-		Obj("Touch", null, typeof(AudioSource), typeof(IntefacciaTouch));
+		Sound(Obj("Touch", null, typeof(IntefacciaTouch)), "boost");
 		Obj("Pausa", null, typeof(Pausa));
 	}
 

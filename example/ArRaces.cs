@@ -28,7 +28,7 @@ public static partial class Scenes
 		Set(car.GetComponent<CarScriptAR>(), "Posizionamento", GameObject.Find("Character/Controller"));
 		Set(car.GetComponent<CarScriptAR>(), "RotazioneAssoluta", GameObject.Find("Character"));
 		GameObject.Find("Character").GetComponent<ControllerAR>().inertia = 0.005f;
-		Obj("Touch", null, typeof(AudioSource), typeof(IntefacciaTouch));
+		Sound(Obj("Touch", null, typeof(IntefacciaTouch)), "boost");
 		Gate("Checkpoint", path, 0.02f, checkpoint);
 		Obj("Pausa", null, typeof(PausaAR));
 	}

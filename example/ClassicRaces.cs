@@ -42,7 +42,7 @@ public static partial class Scenes
 		Obj("Posizione fittizia", null, typeof(Posizione_fittizia1));
 		Obj("Sky", null, typeof(Skyrotation)).GetComponent<Skyrotation>().rotspeed = 1;
 		Obj("Slide Camera", null, typeof(Camera), typeof(Slide_Cam), typeof(cameraChange)).GetComponent<Slide_Cam>().dist = 5;
-		Obj("Touch", null, typeof(AudioSource), typeof(IntefacciaTouch));
+		Sound(Obj("Touch", null, typeof(IntefacciaTouch)), "boost");
 		if (checkpoint != null) Gate("Checkpoint", path, 0.02f, checkpoint);
 		Obj("Pausa", null, typeof(Pausa));
 		return path;

@@ -9,7 +9,8 @@ public static partial class Scenes
 		table["main_menu"] = delegate
 		{
 			Obj("Menu", null, typeof(NewMenuScript));
-			Obj("Musica", null, typeof(Musica), typeof(MusicDontDest), typeof(Mute_case));
+			Obj("Musica", null, typeof(Musica), typeof(MusicDontDest));
+			Obj("Mute", null, typeof(Mute_case));
 		};
 		table["ClassicChoose"] = delegate { Obj("Menu", null, typeof(ClassicSubmenu)); };
 		table["LevelChose"] = delegate { Obj("Menu", null, typeof(LevelChose)); };

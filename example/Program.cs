@@ -144,7 +144,8 @@ public class Host
 		foreach (GameObject g in Player.Objects())
 			if (g.name == name)
 			{
-				output.WriteLine(name + " at " + g.transform.position + " euler " + g.transform.eulerAngles + (g.activeInHierarchy ? " active" : " inactive"));
+				output.WriteLine(name + " at " + g.transform.position + " euler " + g.transform.eulerAngles + " scale " + g.transform.localScale +
+					(g.activeInHierarchy ? " active" : " inactive"));
 				return;
 			}
 		output.WriteLine(name + " not found");

@@ -57,6 +57,14 @@ public static partial class Scenes
 	// Sets a script's field by name, for the references its type alone can't tell.
 	public static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
 
+	// An audio source with its clip, as the inspector holds it.
+	public static AudioSource Sound(GameObject g, string clip)
+	{
+		AudioSource source = g.AddComponent<AudioSource>();
+		source.clip = new AudioClip { name = clip };
+		return source;
+	}
+
 	// A box collider of the given size; a trigger on layer 2, so the ground rays pass through it.
 	public static Collider Box(GameObject g, Vector3 size, bool trigger)
 	{
@@ -121,7 +129,7 @@ public static partial class Scenes
 		car.transform.eulerAngles = At(0, character.transform.eulerAngles.y + 270, 0);
 		car.layer = 2;
 		car.AddComponent<Rigidbody>();
-		car.AddComponent<AudioSource>();
+		Sound(car, "drift").loop = true;
 		Box(car, At(0.6f, 0.2f, 0.6f), false).center = At(0, 0.35f, 0);
 		ConfigurableJoint joint = car.AddComponent<ConfigurableJoint>();
 		joint.yMotion = ConfigurableJointMotion.Free;

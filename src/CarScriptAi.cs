@@ -148,11 +148,11 @@ public class CarScriptAi : MonoBehaviour {
 				// The car's colliders move to layer 12 for four seconds after a reset.
 				SetTargetInvisible(gameObject);
 				rigidbody.isKinematic = true;
-				giunto.xMotion = ConfigurableJointMotion.Free;
-				giunto.yMotion = ConfigurableJointMotion.Locked;
-				giunto.zMotion = ConfigurableJointMotion.Free;
-				giunto.angularXMotion = ConfigurableJointMotion.Free;
-				giunto.angularYMotion = ConfigurableJointMotion.Free;
+				giunto.xMotion = ConfigurableJointMotion.Locked;
+				giunto.yMotion = ConfigurableJointMotion.Free;
+				giunto.zMotion = ConfigurableJointMotion.Locked;
+				giunto.angularXMotion = ConfigurableJointMotion.Locked;
+				giunto.angularYMotion = ConfigurableJointMotion.Locked;
 				giunto.angularZMotion =	ConfigurableJointMotion.Limited;
 				transform.eulerAngles = new Vector3(0, RotazioneAssoluta.transform.localRotation.eulerAngles.y + 270, 0);
 				transform.position = new Vector3(Posizionamento.transform.position.x, Posizionamento.transform.position.y + 0.5f, Posizionamento.transform.position.z) ;

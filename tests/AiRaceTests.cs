@@ -40,7 +40,22 @@ public class AiRaceTests
 		InOrder(output, "uilabel three 3", "uilabel two 2", "uilabel one 1", "Slotcar at (0.0,", "SlotcarAI at (0.0,", "uilabel go GO",
 			"Lap 1/3", "Lap 3/3", "ad shown", "You win!", "Next at", "Track1Stars\tint\t3", "level Track2AI", "level Philsroom",
 			"button (128, 180, 192, 192) 1 [threeStars]", "button (512, 180, 192, 192) 2\n");
-		Assert.DoesNotContain("Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", output);
+		Assert.DoesNotContain("Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) scale (1.0, 1.0, 1.0) inactive", output);
+	}
+
+	// On a roll that tags it Player, the computer's car falls off in a bend, is put back on its slot 2 s later and races on.
+	[Fact]
+	public void TheComputersCarFallsAtRandomAndIsPutBack()
+	{
+		string commands = "wait 4\n";
+		for (int i = 0; i < 40; i++) commands += "wait 0.5\nfind SlotcarAI\n";
+		string output = Game.Play("Track1AI", commands);
+		int flying = 0;
+		while (ClassicRaceTests.Where(output, "SlotcarAI", flying)[1] < 5) flying++;
+		int back = flying;
+		while (ClassicRaceTests.Where(output, "SlotcarAI", back)[1] > 0) back++;
+		float[] there = ClassicRaceTests.Where(output, "SlotcarAI", back), later = ClassicRaceTests.Where(output, "SlotcarAI", back + 4);
+		Assert.True(System.Math.Abs(later[0] - there[0]) + System.Math.Abs(later[2] - there[2]) > 5);
 	}
 
 	// Holding the throttle throws the car off in every bend: the computer finishes first.
@@ -51,7 +66,7 @@ public class AiRaceTests
 	{
 		string output = Game.Play("Track12AI", "wait 4\ntouch 1000 100\nwait 90\nscreen\nfind Next\nfind ToMenu\nprefs\nsend ChosedToGoNext",
 			delegate { if (saved) PlayerPrefs.SetInt("Track12Stars", 1); });
-		InOrder(output, "ad shown", "You lose!", "Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) inactive", "ToMenu at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) active");
+		InOrder(output, "ad shown", "You lose!", "Next at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) scale (1.0, 1.0, 1.0) inactive", "ToMenu at (2.1, 1.0, -10.0) euler (0.0, 0.0, 0.0) scale (1.0, 1.0, 1.0) active");
 		Assert.Equal(saved, output.Contains("Track12Stars"));
 		Assert.Equal(saved, output.Contains("level Track13AI"));
 	}
@@ -80,7 +95,8 @@ public class AiRaceTests
 	[InlineData("Track18AI", "BackToMenu", "TheSpaceStation")]
 	public void ButtonsLoadTheTrackOrItsWorld(string track, string button, string level)
 	{
-		string output = Game.Play(track, "send " + button);
-		Assert.EndsWith("level " + level, output.Trim());
+		string[] loads = Game.Play(track, "send " + button).Split("level ");
+		Assert.Equal(3, loads.Length);
+		Assert.StartsWith(level + "\n", loads[2]);
 	}
 }

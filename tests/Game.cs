@@ -22,6 +22,7 @@ public static class Game
 		Player.pendingLevel = null;
 		Input.fingers.Clear();
 		Time.now = 0;
+		UnityEngine.Random.source = new System.Random(7);
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		PlayerPrefs.store.Clear();

@@ -38,6 +38,17 @@ public class MenuTests
 		Assert.Single(Player.Objects().FindAll(g => g.name == "Musica"));
 	}
 
+	// Muted in the main menu, a race stays silent, also after its pause menu's Resume sets the volume back to 1.
+	[Fact]
+	public void MuteHoldsThroughARacePauseAndResume()
+	{
+		string output = Game.Play("main_menu", "click 1190 80\nclick 420 230\nclick 640 360\nclick 300 400\ntouch 1000 100\nwait 5\n" +
+			"touch 1200 620\nframes 1\nlift\nwait 1\nclick 500 300\ntouch 1000 100\nwait 4", () => NewMenuScript.Mute = false);
+		Assert.Contains("level Scene3", output);
+		Assert.DoesNotContain("sound ", output.Substring(output.IndexOf("level Scene3")));
+		Assert.Equal(0, AudioListener.volume);
+	}
+
 	[Fact]
 	public void ArcadeButtonOpensTheWorldPicker()
 	{

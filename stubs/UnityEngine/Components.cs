@@ -4,7 +4,11 @@ using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		// The art is not here: a blank placeholder clip lasts a second.
+		internal float length = 1;
+	}
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
 	public class Material : Object { }
@@ -22,8 +26,15 @@ namespace UnityEngine
 		public bool loop;
 		public float pitch = 1, volume = 1;
 		bool playing;
-		public bool isPlaying { get { return playing && !AudioListener.pause; } }
-		public void Play() { playing = true; }
+		double started;
+		// A source without loop stops at the end of its clip.
+		public bool isPlaying { get { return playing && !AudioListener.pause && (loop || clip == null || Time.now - started < clip.length); } }
+		public void Play()
+		{
+			if (clip != null && AudioListener.volume > 0 && !AudioListener.pause) Player.Print("sound " + clip.name);
+			playing = true;
+			started = Time.now;
+		}
 		public void Pause() { playing = false; }
 	}
 

@@ -229,6 +229,7 @@ namespace UnityEngine.StandIn
 		static void Trigger(Collider trigger, Collider other, Rigidbody body)
 		{
 			SendAll(trigger.gameObject, "OnTriggerEnter", other);
+			if (other.gameObject != body.gameObject) SendAll(other.gameObject, "OnTriggerEnter", trigger);
 			if (body.gameObject != trigger.gameObject) SendAll(body.gameObject, "OnTriggerEnter", trigger);
 		}
 
