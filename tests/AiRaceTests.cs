@@ -51,10 +51,10 @@ public class AiRaceTests
 		for (int i = 0; i < 40; i++) commands += "wait 0.5\nfind SlotcarAI\n";
 		string output = Game.Play("Track1AI", commands);
 		int flying = 0;
-		while (ClassicRaceTests.Where(output, "SlotcarAI", flying)[1] < 5) flying++;
+		while (Game.Where(output, "SlotcarAI", flying)[1] < 5) flying++;
 		int back = flying;
-		while (ClassicRaceTests.Where(output, "SlotcarAI", back)[1] > 0) back++;
-		float[] there = ClassicRaceTests.Where(output, "SlotcarAI", back), later = ClassicRaceTests.Where(output, "SlotcarAI", back + 4);
+		while (Game.Where(output, "SlotcarAI", back)[1] > 0) back++;
+		float[] there = Game.Where(output, "SlotcarAI", back), later = Game.Where(output, "SlotcarAI", back + 4);
 		Assert.True(System.Math.Abs(later[0] - there[0]) + System.Math.Abs(later[2] - there[2]) > 5);
 	}
 

@@ -84,7 +84,7 @@ public class ArRaceTests
 	public void ACarThrownOffDrivesAgainAfterItsPutBack()
 	{
 		string output = Game.Play("ARRace", "click 640 360\ntouch 1000 100\nwait 3\nfind Slotcar\nlift\nwait 2.5\nfind Slotcar\n" + Drive(3, 0.3) + "find Slotcar");
-		float[] thrown = ClassicRaceTests.Where(output, "Slotcar", 0), back = ClassicRaceTests.Where(output, "Slotcar", 1), later = ClassicRaceTests.Where(output, "Slotcar", 2);
+		float[] thrown = Game.Where(output, "Slotcar", 0), back = Game.Where(output, "Slotcar", 1), later = Game.Where(output, "Slotcar", 2);
 		Assert.True(thrown[1] > 5);
 		Assert.True(back[1] < 0);
 		Assert.True(System.Math.Abs(later[0] - back[0]) + System.Math.Abs(later[2] - back[2]) > 5);

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -16,13 +15,6 @@ public class ClassicRaceTests
 	}
 	static string Last(string[] a) { return a[a.Length - 1]; }
 	static int Pref(string output, string key) { return int.Parse(Regex.Match(output, key + "\tint\t(\\d+)").Groups[1].Value); }
-	internal static float[] Where(string output, string name, int nth)
-	{
-		Match m = Regex.Matches(output, name + " at \\((\\S+), (\\S+), (\\S+)\\)")[nth];
-		float[] p = new float[3];
-		for (int i = 0; i < 3; i++) p[i] = float.Parse(m.Groups[i + 1].Value, CultureInfo.InvariantCulture);
-		return p;
-	}
 
 	// Night race: a slide scored and banked fills a tenth of the boost bar, the boost drains it, and two crossings
 	// later the best lap shown is the one saved.
@@ -61,9 +53,9 @@ public class ClassicRaceTests
 	{
 		string output = Game.Play("Scene3", Throttle + "wait 10.8\nfind Slotcar\nwait 1.3\nfind Slotcar\n" +
 			"wait 0.5\nfind Slotcar\nfind Character\nwait 4\nfind Slotcar\nscreen");
-		Assert.True(Where(output, "Slotcar", 0)[1] > 5);
-		Assert.True(Where(output, "Slotcar", 1)[1] > 5);
-		float[] back = Where(output, "Slotcar", 2), slot = Where(output, "Character", 0), later = Where(output, "Slotcar", 3);
+		Assert.True(Game.Where(output, "Slotcar", 0)[1] > 5);
+		Assert.True(Game.Where(output, "Slotcar", 1)[1] > 5);
+		float[] back = Game.Where(output, "Slotcar", 2), slot = Game.Where(output, "Character", 0), later = Game.Where(output, "Slotcar", 3);
 		Assert.Equal(slot[0], back[0]);
 		Assert.Equal(slot[2], back[2]);
 		Assert.True(later[0] > back[0] + 1);

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -35,5 +37,14 @@ public static class Game
 		foreach (string line in commands.Split('\n')) host.Run(line);
 		host.Flush();
 		return output.ToString();
+	}
+
+	// The position printed by the nth `find NAME` in the output.
+	public static float[] Where(string output, string name, int nth)
+	{
+		Match m = Regex.Matches(output, name + " at \\((\\S+), (\\S+), (\\S+)\\)")[nth];
+		float[] p = new float[3];
+		for (int i = 0; i < 3; i++) p[i] = float.Parse(m.Groups[i + 1].Value, CultureInfo.InvariantCulture);
+		return p;
 	}
 }
