@@ -40,7 +40,7 @@ public class Pausa : MonoBehaviour
 		if(PlayerPrefs.GetString("Lingua")=="Spagnolo")
 		{
 			mainmenu="Al menu";
-			riavvia="Reanudar";
+			riavvia="Reiniciar";
 			riprendi="Continuar";
 			esci="Salir";
 		}

@@ -38,7 +38,7 @@ public class PausaAR : MonoBehaviour
 		if(PlayerPrefs.GetString("Lingua")=="Spagnolo")
 		{
 			mainmenu="Al menu";
-			riavvia="Reanudar";
+			riavvia="Reiniciar";
 			riprendi="Continuar";
 			esci="Salir";
 		}
@@ -164,9 +164,9 @@ public class PausaAR : MonoBehaviour
 				{
 					Application.LoadLevel("ARRace5");
 				}
-				if(Application.loadedLevelName=="Multiplayerscene2")
+				if(Application.loadedLevelName=="Multiplayerscene2"||Application.loadedLevelName=="Multiplayerscene3"||Application.loadedLevelName=="Multiplayerscene4"||Application.loadedLevelName=="Multiplayerscene5")
 				{
-					// Bluetooth is shut down before Multiplayerscene2 reloads, so the restarted
+					// Bluetooth is shut down before the multiplayer scene reloads, so the restarted
 					// scene starts without a link.
 					try
 					{
@@ -178,7 +178,7 @@ public class PausaAR : MonoBehaviour
 					{
 						
 					}
-					Application.LoadLevel("Multiplayerscene2");
+					Application.LoadLevel(Application.loadedLevelName);
 				}
 
 				Time.timeScale=1;

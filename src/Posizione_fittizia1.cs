@@ -4,12 +4,9 @@ using UnityEngine;
 /// Moves this object to the car every frame.
 /// </summary>
 public class Posizione_fittizia1 : MonoBehaviour {
-/// <summary>
-/// Runs as the component is created, so the car object must already exist then or Update fails.
-/// </summary>
-private GameObject car1=GameObject.Find("Slotcar");
+private GameObject car1;
 	// Use this for initialization
-	void Start () {}
+	void Start () {car1=GameObject.Find("Slotcar");}
 	// Update is called once per frame
 	void Update(){
 		// Uses the car's local position as a world position; the two match only when the car has

@@ -66,7 +66,7 @@ public class ArRaceTests
 	// The pause area stops the race and shows the menu in the chosen language; each button does what it says.
 	[Theory]
 	[InlineData("Italiano", "Vai ai menu", 200, "level main_menu")]
-	[InlineData("Spagnolo", "Reanudar", 400, "level ARRace")]
+	[InlineData("Spagnolo", "Reiniciar", 400, "level ARRace")]
 	[InlineData("Portoghese", "Saída", 490, "quit")]
 	public void PauseFreezesTheRaceAndItsButtonsDoWhatTheySay(string lingua, string button, int y, string expected)
 	{

@@ -100,4 +100,15 @@ public class ClassicRaceTests
 		foreach (string hint in new[] { "Curva! Suelte", "Equilibrar el acelerador", "Si usted tiene un poco de boost" })
 			Assert.InRange(Regex.Matches(output, hint).Count, 5, 6);
 	}
+
+	// In Spanish the pause menu's restart button is told from resume, and reloads the race.
+	[Fact]
+	public void SpanishPauseMenuNamesRestartApartFromResume()
+	{
+		string output = Game.Play("Scene3", Throttle + "wait 1\n" + Pause + "screen\nclick 500 400",
+			delegate { PlayerPrefs.SetString("Lingua", "Spagnolo"); });
+		Assert.Contains("button (448, 252, 384, 108) Continuar\n", output);
+		Assert.Contains("button (448, 360, 384, 108) Reiniciar\n", output);
+		Assert.Equal(2, Regex.Matches(output, "level Scene3").Count);
+	}
 }
