@@ -54,11 +54,16 @@ public class Checkpoint : MonoBehaviour
 		AudioObject = GameObject.Find ("Musica");
 		Object.Destroy (AudioObject);
 
-		// Sentinels larger than any real lap, so the first completed lap always beats them; these
-		// are never updated from PlayerPrefs or from later laps.
+		// The best saved in an earlier session, shown as the best; without one, sentinels larger
+		// than any real lap, so the first completed lap always beats them.
 		minSalvati = 99;
 		secSalvati = 99;
 		milSalvati = 999;
+		if (PlayerPrefs.HasKey ("Best min")) {
+			minutibest = minSalvati = PlayerPrefs.GetInt ("Best min");
+			secondibest = secSalvati = PlayerPrefs.GetInt ("Best sec");
+			millesimibest = milSalvati = PlayerPrefs.GetInt ("best mil");
+		}
 	}
 	
 	// Update is called once per frame
@@ -75,9 +80,11 @@ public class Checkpoint : MonoBehaviour
 				minutipre = Mathf.Floor (prec_time / 60);
 				secondipre = Mathf.Floor ((prec_time) % 60);
 				millesimipre = (prec_time - Mathf.Floor(prec_time));
-				// bluffmil adds 0 to 10 to the thousandths, so the shown and saved value can reach
-				// 1009.
+				// bluffmil adds 0 to 9 to the thousandths, kept within the second.
 				millesimipre = Mathf.Floor(millesimipre*1000)+bluffmil ;
+				if (millesimipre > 999) {
+					millesimipre = 999;
+				}
 				// copiaprec is set in OnTriggerEnter only when the lap beat best_time, so a save
 				// happens at most once per new best.
 				if (copiaprec) {
@@ -182,8 +189,8 @@ public class Checkpoint : MonoBehaviour
 								sommaprecedenti = sommaprecedenti + prec_time;
 								attivaPreBest = true;
 								prec_time = (starttime - sommaprecedenti);
-								// best_time starts at 99999, so the first completed lap always
-								// counts as a new best.
+								// best_time starts at 99999, so the first completed lap is always
+								// compared with the saved best.
 								if (prec_time < best_time) {
 										copiaprec = true;
 										best_time = prec_time;

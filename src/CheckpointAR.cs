@@ -60,11 +60,16 @@ public class CheckpointAR : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// Sentinels that make the first completed lap always win the comparison below; they are
-		// never updated afterwards.
+		// The best saved in an earlier session, shown as the best; without one, sentinels that
+		// make the first completed lap always win the comparison below.
 		minSalvati = 99;
 		secSalvati = 99;
 		milSalvati = 999;
+		if (PlayerPrefs.HasKey ("Best min AR")) {
+			minutibest = minSalvati = PlayerPrefs.GetInt ("Best min AR");
+			secondibest = secSalvati = PlayerPrefs.GetInt ("Best sec AR");
+			millesimibest = milSalvati = PlayerPrefs.GetInt ("best mil AR");
+		}
 	}
 	
 	// Update is called once per frame
@@ -80,15 +85,16 @@ public class CheckpointAR : MonoBehaviour
 			minutipre = Mathf.Floor (prec_time / 60);
 			secondipre = Mathf.Floor ((prec_time) % 60);
 			millesimipre = (prec_time - Mathf.Floor(prec_time));
-			// bluffmil can push this to 1000 or more; the checks below handle that before saving.
+			// bluffmil adds 0 to 9, kept within the second.
 			millesimipre = Mathf.Floor(millesimipre*1000)+bluffmil ;
+			if (millesimipre > 999) {
+				millesimipre = 999;
+			}
 			if (copiaprec) {
 				if (minutipre < minSalvati) {
 					minutibest = minutipre;
 					secondibest = secondipre;
 					millesimibest = millesimipre;
-					// A value of 1000 to 1009 is reduced to 1 by this division before being
-					// stored.
 					if(millesimibest>=1000){
 						millesimibest= Mathf.Floor(millesimibest/1000);
 					}

@@ -55,11 +55,16 @@ public class CheckpointAR2 : MonoBehaviour
 	void Start ()
 	{
 	
-		// These are the saved-best limits compared against in Update. At 99 minutes, any lap
-		// shorter than 99 minutes passes the first test.
+		// These are the saved-best limits compared against in Update: the best saved in an
+		// earlier session, also shown as the best, or 99 minutes when there is none.
 		minSalvati = 99;
 		secSalvati = 99;
 		milSalvati = 999;
+		if (PlayerPrefs.HasKey ("Best min AR2")) {
+			minutibest = minSalvati = PlayerPrefs.GetInt ("Best min AR2");
+			secondibest = secSalvati = PlayerPrefs.GetInt ("Best sec AR2");
+			millesimibest = milSalvati = PlayerPrefs.GetInt ("best mil AR2");
+		}
 
 	
 
@@ -85,6 +90,9 @@ public class CheckpointAR2 : MonoBehaviour
 			secondipre = Mathf.Floor (prec_time % 60);
 			millesimipre = prec_time - Mathf.Floor (prec_time);
 			millesimipre = Mathf.Floor (millesimipre * 1000) + bluffmil;
+			if (millesimipre > 999) {
+				millesimipre = 999;
+			}
 		
 			// copiaprec is raised by the trigger for a new best and is cleared once saved, so
 			// PlayerPrefs is written once per record and not every frame.
@@ -153,7 +161,8 @@ public class CheckpointAR2 : MonoBehaviour
 	{
 	
 	
-		// The font size follows the screen height, so on a 1080-pixel screen labels are 54 px.
+		// The font size follows the screen height, so on a 1080-pixel screen labels are 54 px; the
+		// label rows follow it too.
 		GUI.skin = stile;
 		stile.label.fontSize = Screen.height / 20;
 		string timetext = string.Format ("{0:00}:{1:00}:{2:000}", minuti, secondi, millesimi);
@@ -170,18 +179,18 @@ public class CheckpointAR2 : MonoBehaviour
 		if (start == true && attivaPreBest == false) {
 		
 		
-			GUI.Label (new Rect (10, 10, 550, 400), "Lap time " + timetext);	
-			GUI.Label (new Rect (10, 30, 550, 400), "Previous " + prenulltime);
-			GUI.Label (new Rect (10, 50, 550, 400), "Best  " + bestnulltime);
+			GUI.Label (new Rect (10, Screen.height * 0.01f, 550, 400), "Lap time " + timetext);	
+			GUI.Label (new Rect (10, Screen.height * 0.07f, 550, 400), "Previous " + prenulltime);
+			GUI.Label (new Rect (10, Screen.height * 0.13f, 550, 400), "Best  " + bestnulltime);
 		
 		}
 	
 	
 		if (start == false) {
 		
-			GUI.Label (new Rect (10, 10, 400, 400), "Lap time " + nulltime);	
-			GUI.Label (new Rect (10, 30, 400, 400), "Previous " + prenulltime);
-			GUI.Label (new Rect (10, 50, 400, 100), "Best    " + bestnulltime);
+			GUI.Label (new Rect (10, Screen.height * 0.01f, 400, 400), "Lap time " + nulltime);	
+			GUI.Label (new Rect (10, Screen.height * 0.07f, 400, 400), "Previous " + prenulltime);
+			GUI.Label (new Rect (10, Screen.height * 0.13f, 400, 100), "Best    " + bestnulltime);
 		
 		
 		}
@@ -189,9 +198,9 @@ public class CheckpointAR2 : MonoBehaviour
 	
 		if (start == true && attivaPreBest == true) {
 		
-			GUI.Label (new Rect (10, 10, 400, 400), "Lap time " + timetext);	
-			GUI.Label (new Rect (10, 30, 400, 400), "Previous " + prevtext);
-			GUI.Label (new Rect (10, 50, 400, 400), "Best    " + besttext);
+			GUI.Label (new Rect (10, Screen.height * 0.01f, 400, 400), "Lap time " + timetext);	
+			GUI.Label (new Rect (10, Screen.height * 0.07f, 400, 400), "Previous " + prevtext);
+			GUI.Label (new Rect (10, Screen.height * 0.13f, 400, 400), "Best    " + besttext);
 		
 		}
 	
@@ -226,8 +235,8 @@ public class CheckpointAR2 : MonoBehaviour
 				attivaPreBest = true;
 				prec_time = starttime - sommaprecedenti;
 			
-				// Because best_time starts at 99999, the first completed lap always becomes the
-				// best.
+				// Because best_time starts at 99999, the first completed lap is always compared
+				// with the saved best.
 				if (prec_time < best_time) {
 				
 					copiaprec = true;

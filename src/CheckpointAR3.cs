@@ -54,14 +54,19 @@ public class CheckpointAR3 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Start runs after Awake. These limits stay fixed, so any lap under 99 minutes is saved on the
-	/// minutes test alone.
+	/// Start runs after Awake. The limits are the best saved in an earlier session, also shown as
+	/// the best, or 99 minutes when there is none.
 	/// </summary>
 	void Start () {
 		
 		minSalvati= 99;
 		secSalvati= 99;
 		milSalvati= 999;
+		if(PlayerPrefs.HasKey("Best min AR3")) {
+			minutibest=minSalvati=PlayerPrefs.GetInt("Best min AR3");
+			secondibest=secSalvati=PlayerPrefs.GetInt("Best sec AR3");
+			millesimibest=milSalvati=PlayerPrefs.GetInt("best mil AR3");
+		}
 		
 		
 		
@@ -86,6 +91,9 @@ public class CheckpointAR3 : MonoBehaviour {
 			secondipre=Mathf.Floor(prec_time%60);
 			millesimipre=prec_time-Mathf.Floor(prec_time );
 			millesimipre=Mathf.Floor(millesimipre*1000)+bluffmil;
+			if(millesimipre>999) {
+				millesimipre=999;
+			}
 			
 			
 			// The flag is set in OnTriggerEnter when a lap beats best_time. Clearing it after the
@@ -231,7 +239,8 @@ public class CheckpointAR3 : MonoBehaviour {
 			attivaPreBest= true;
 			prec_time = starttime-sommaprecedenti;
 			
-			// The 99999 starting value makes the first finished lap a new best.
+			// With the 99999 starting value, the first finished lap is always compared with the
+			// saved best.
 			if(prec_time < best_time) {
 				
 				copiaprec=true;

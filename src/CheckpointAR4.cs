@@ -54,14 +54,19 @@ public class CheckpointAR4 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Fixed comparison limits for a saved best. A lap under 99 minutes always passes the first
-	/// test.
+	/// Comparison limits for a saved best: the best saved in an earlier session, also shown as
+	/// the best, or 99 minutes when there is none.
 	/// </summary>
 	void Start () {
 		
 		minSalvati= 99;
 		secSalvati= 99;
 		milSalvati= 999;
+		if(PlayerPrefs.HasKey("Best min AR4")) {
+			minutibest=minSalvati=PlayerPrefs.GetInt("Best min AR4");
+			secondibest=secSalvati=PlayerPrefs.GetInt("Best sec AR4");
+			millesimibest=milSalvati=PlayerPrefs.GetInt("best mil AR4");
+		}
 		
 		
 		
@@ -85,6 +90,9 @@ public class CheckpointAR4 : MonoBehaviour {
 			secondipre=Mathf.Floor(prec_time%60);
 			millesimipre=prec_time-Mathf.Floor(prec_time );
 			millesimipre=Mathf.Floor(millesimipre*1000) + bluffmil;
+			if(millesimipre>999) {
+				millesimipre=999;
+			}
 			
 			
 			// Set by the trigger when a lap beats best_time. Reset after saving so the preferences
@@ -219,7 +227,8 @@ public class CheckpointAR4 : MonoBehaviour {
 			attivaPreBest= true;
 			prec_time = starttime-sommaprecedenti;
 			
-			// The 99999 start value guarantees the first completed lap becomes the best.
+			// With the 99999 start value, the first completed lap is always compared with the
+			// saved best.
 			if(prec_time < best_time) {
 				
 				copiaprec=true;

@@ -54,14 +54,19 @@ public class CheckpointAR5 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs after Awake. With fixed limits of 99 minutes, any shorter lap passes the minutes test
-	/// and is saved.
+	/// Comparison limits for a saved best: the best saved in an earlier session, also shown as
+	/// the best, or 99 minutes when there is none.
 	/// </summary>
 	void Start () {
 		
 		minSalvati= 99;
 		secSalvati= 99;
 		milSalvati= 999;
+		if(PlayerPrefs.HasKey("Best min AR5")) {
+			minutibest=minSalvati=PlayerPrefs.GetInt("Best min AR5");
+			secondibest=secSalvati=PlayerPrefs.GetInt("Best sec AR5");
+			millesimibest=milSalvati=PlayerPrefs.GetInt("best mil AR5");
+		}
 		
 		
 		
@@ -85,6 +90,9 @@ public class CheckpointAR5 : MonoBehaviour {
 			secondipre=Mathf.Floor(prec_time%60);
 			millesimipre=prec_time-Mathf.Floor(prec_time );
 			millesimipre=Mathf.Floor(millesimipre*1000) + bluffmil;
+			if(millesimipre>999) {
+				millesimipre=999;
+			}
 			
 			
 			// The trigger raises this flag on a new best. Clearing it after saving limits
@@ -219,7 +227,8 @@ public class CheckpointAR5 : MonoBehaviour {
 			attivaPreBest= true;
 			prec_time = starttime-sommaprecedenti;
 			
-			// Because best_time starts at 99999, the first finished lap always sets the best.
+			// With the 99999 start value, the first completed lap is always compared with the
+			// saved best.
 			if(prec_time < best_time) {
 				
 				copiaprec=true;

@@ -190,7 +190,7 @@ public class CheckpointAiMode : MonoBehaviour
         }
 
         GUI.skin = stile;
-        countdownstile.label.fontSize = Screen.height / 18;
+        stile.label.fontSize = Screen.height / 18;
         // Until the player finishes, only the lap label updates; everything after the else runs on
         // every GUI call once endrace is set.
         if (endrace == false)

@@ -49,6 +49,13 @@ public class CheckpointNight : MonoBehaviour
     {
         AudioObject = GameObject.Find("Musica");
         Destroy(AudioObject);
+        // The best saved in an earlier session is the one to beat, and shows as the best.
+        if (PlayerPrefs.HasKey("Best minN"))
+        {
+            minutiNbest = minSalvatiN = PlayerPrefs.GetInt("Best minN");
+            secondiNbest = secSalvatiN = PlayerPrefs.GetInt("best secN");
+            millesimiNbest = milSalvatiN = PlayerPrefs.GetInt("best milN");
+        }
     }
 
     void Update()
@@ -70,16 +77,20 @@ public class CheckpointNight : MonoBehaviour
             minutiNpre = Mathf.Floor(prec_time / 60);
             secondiNpre = Mathf.Floor(prec_time % 60);
             millesimiNpre = prec_time - Mathf.Floor(prec_time);
-            // bluffmil, a random 0–9, is added to the shown milliseconds of the previous lap, so
-            // they can read past 999.
+            // bluffmil, a random 0–9, is added to the shown milliseconds of the previous lap,
+            // kept within the second.
             millesimiNpre = Mathf.Floor(millesimiNpre * 1000) + bluffmil;
+            if (millesimiNpre > 999)
+            {
+                millesimiNpre = 999;
+            }
 
 
 
 
-            // Best is compared field by field against minSalvatiN/secSalvatiN/milSalvatiN, which
-            // stay at 99/99/999 here, so any lap under 99 minutes is written; copiaprec is cleared
-            // afterwards so the prefs are written once per new best.
+            // Best is compared field by field against minSalvatiN/secSalvatiN/milSalvatiN, the
+            // best saved before or 99/99/999 when there is none, so only a faster lap is written;
+            // copiaprec is cleared afterwards so the prefs are written once per new best.
             if (copiaprec)
             //creo il migliortempo
             {
@@ -198,7 +209,8 @@ public class CheckpointNight : MonoBehaviour
                 prec_time = starttime - sommaprecedenti;
 
 
-                // best_time starts at 99999 so the first timed lap always becomes the best.
+                // best_time starts at 99999 so the first timed lap is always compared with the
+                // saved best.
                 if (prec_time < best_time)
                 {
                     copiaprec = true;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -101,5 +102,39 @@ public class ArRaceTests
 			for (int i = 1; i <= tracks; i++) PlayerPrefs.SetInt("Best min AR" + (i == 1 ? "" : i.ToString()), 0);
 		});
 		Assert.Contains(shown, output);
+	}
+
+	// A faster best saved in an earlier session outlasts slower laps on every AR track: it stays the best shown and saved.
+	[Theory]
+	[InlineData("ARRace", "AR")]
+	[InlineData("ARRace2", "AR2")]
+	[InlineData("ARRace3", "AR3")]
+	[InlineData("ARRace4", "AR4")]
+	[InlineData("ARRace5", "AR5")]
+	public void SlowerLapsKeepTheBestSavedBefore(string scene, string track)
+	{
+		string output = Game.Play(scene, "click 640 360\n" + Drive(48, 0.3) + "screen\nprefs", delegate
+		{
+			PlayerPrefs.SetInt("Best min " + track, 0); PlayerPrefs.SetInt("Best sec " + track, 3); PlayerPrefs.SetInt("best mil " + track, 123);
+		});
+		Assert.Matches("Previous 00:\\d\\d:\\d{3}\n", output);
+		Assert.Matches("Best +00:03:123\n", output);
+		Assert.Contains("Best min " + track + "\tint\t0\n", output);
+		Assert.Contains("Best sec " + track + "\tint\t3\n", output);
+		Assert.Contains("best mil " + track + "\tint\t123\n", output);
+	}
+
+	// On ARRace2 the timing rows, like the other tracks', are a font height apart and do not overlap.
+	[Fact]
+	public void ArRace2TimingRowsDoNotOverlap()
+	{
+		string output = Game.Play("ARRace2", "frames 1\nscreen");
+		int font = GameObject.Find("Checkpoint").GetComponent<CheckpointAR2>().stile.label.fontSize;
+		float[] y = new float[3];
+		string[] rows = { "Lap time", "Previous", "Best" };
+		for (int i = 0; i < 3; i++)
+			y[i] = float.Parse(Regex.Match(output, "label \\(\\S+, (\\S+), \\S+, \\S+\\) " + rows[i]).Groups[1].Value, CultureInfo.InvariantCulture);
+		Assert.InRange(y[1] - y[0], font, 1000);
+		Assert.InRange(y[2] - y[1], font, 1000);
 	}
 }

@@ -100,4 +100,17 @@ public class ClassicRaceTests
 		foreach (string hint in new[] { "Curva! Suelte", "Equilibrar el acelerador", "Si usted tiene un poco de boost" })
 			Assert.InRange(Regex.Matches(output, hint).Count, 5, 6);
 	}
+
+	// A faster best saved in an earlier session outlasts a slower lap: it stays the best shown and saved.
+	[Theory]
+	[InlineData("Scene3", "Best min", "Best sec", "best mil")]
+	[InlineData("Night_track", "Best minN", "best secN", "best milN")]
+	public void ASlowerLapKeepsTheBestSavedBefore(string scene, string min, string sec, string mil)
+	{
+		string output = Game.Play(scene, Throttle + "wait 84\nscreen\nprefs",
+			delegate { PlayerPrefs.SetInt(min, 0); PlayerPrefs.SetInt(sec, 30); PlayerPrefs.SetInt(mil, 123); });
+		Assert.StartsWith("01:", Last(Labels(output, "Previous")));
+		Assert.Equal("00:30:123", Last(Labels(output, "Best")));
+		Assert.Equal("00:30:123", string.Format("{0:00}:{1:00}:{2:000}", Pref(output, min), Pref(output, sec), Pref(output, mil)));
+	}
 }
