@@ -5,9 +5,7 @@ public static partial class Scenes
 {
 	static void Leaderboards()
 	{
-		// The row prefabs are named as their copies are looked up: 1, 2, 3 and 100. Both boards rename the
-		// plain row prefab after each copy (to 4, 5 ... 100), so its first copy must come out as "100(Clone)":
-		// a missing "N(Clone)/Label" throws before LeaderBoard's "gen(Clone)" fallback is reached.
+		// Both boards name each row prefab by its rank before copying it, so the prefabs' own names do not matter.
 		table["Online_leaderboard"] = delegate { Board(typeof(LeaderBoard), 100); };
 		table["Online_leaderboardN"] = delegate { Board(typeof(LeaderBoardNight), 101); };
 		table["LeadAR"] = delegate { Obj("LeaderBoard", null, typeof(LeaderBoardAR)); };
@@ -22,10 +20,10 @@ public static partial class Scenes
 	{
 		Component b = Obj("LeaderBoard", null, script).GetComponent(script);
 		Transform assets = Assets();
-		Set(b, "First", Row("1", assets));
-		Set(b, "Second", Row("2", assets));
-		Set(b, "Third", Row("3", assets));
-		Set(b, "Prefab", Row("100", assets));
+		Set(b, "First", Row("First", assets));
+		Set(b, "Second", Row("Second", assets));
+		Set(b, "Third", Row("Third", assets));
+		Set(b, "Prefab", Row("gen", assets));
 		Set(b, "nguiName", new UILabel[rows]);
 		Set(b, "nguiTime", new UILabel[rows]);
 		Set(b, "NamePlace", NameBox(b.transform));

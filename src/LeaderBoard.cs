@@ -85,29 +85,28 @@ public class LeaderBoard : MonoBehaviour {
 		return s;
 	}
 	void Start() {
-		// The leaderboard has 100 fixed rows; scores beyond 100 would index past nguiName and
-		// nguiTime.
+		// The leaderboard has 100 fixed rows; only the first 100 scores are shown.
 		SetParent = new GameObject[100]; //dichiaro che ci saranno 100 GameObjetc dentro SetParent
 		for(int i = 0; i<100; i++){			//creo i 100 oggetti vuoti nel listator
 			if(i == 0){
 				//la posizione in x è importante per il calcolo dello scorrimento
-				Instantiate(First, new Vector3(255 , posPrec ,0), Quaternion.identity);
-				// Renaming the source asset makes its clone come out as "1(Clone)", the name the
-				// lookup loop below searches for.
+				// Renaming the source asset first makes its clone come out as "1(Clone)", the name
+				// the lookup loop below searches for.
 				First.name = "1";
+				Instantiate(First, new Vector3(255 , posPrec ,0), Quaternion.identity);
 				}	//creo il primo e secondo posto con 3 prefab differenti
 			if(i == 1){
-				Instantiate(Second, new Vector3(255, posPrec ,0), Quaternion.identity);
 				Second.name = "2";
+				Instantiate(Second, new Vector3(255, posPrec ,0), Quaternion.identity);
 				}
 			if(i == 2){
-				Instantiate(Third, new Vector3(255 , posPrec ,0), Quaternion.identity);
 				Third.name = "3";
+				Instantiate(Third, new Vector3(255 , posPrec ,0), Quaternion.identity);
 				}
 			if(i > 2){
-				Instantiate(Prefab , new Vector3(255 , posPrec, 0), Quaternion.identity); //crea i prefab con le istanze
 				//il nome è importante per il tagging di creazione dei rank 		
-				Prefab.name = (i + 1) + "";}
+				Prefab.name = (i + 1) + "";
+				Instantiate(Prefab , new Vector3(255 , posPrec, 0), Quaternion.identity);} //crea i prefab con le istanze
 		}
 		for (int l = 0; l < 100 ; l++){									//gameobjet vero e proprio
 			SetParent[l] = GameObject.Find((l + 1) +"(Clone)"); 				//prendo tutti gli oggetti bisogna mettere + 1 perchè i prefab hanno i numeri
@@ -129,13 +128,15 @@ public class LeaderBoard : MonoBehaviour {
 		
 		for (int l = 0; l < 100 ; l++){		//prendo la label in figlie al prefab con GameObject.Find
 			// nguiName and nguiTime must be assigned with at least 100 elements in the Inspector.
-			nguiName[l] = GameObject.Find((l + 1) +"(Clone)/Label").GetComponent<UILabel>();
+			if(GameObject.Find((l + 1) +"(Clone)/Label") != null) //senza la riga numerata si usa " gen"
+				nguiName[l] = GameObject.Find((l + 1) +"(Clone)/Label").GetComponent<UILabel>();
 			if(nguiName[l]== null){
 				nguiName[l] = GameObject.Find( "gen(Clone)/Label").GetComponent<UILabel>();
 			}	
 		}
 		for (int l = 0; l < 100 ; l++){
-			nguiTime[l] = GameObject.Find((l + 1) +"(Clone)/Time").GetComponent<UILabel>();
+			if(GameObject.Find((l + 1) +"(Clone)/Time") != null)
+				nguiTime[l] = GameObject.Find((l + 1) +"(Clone)/Time").GetComponent<UILabel>();
 			if(nguiTime[l]== null) {
 				nguiTime[l] = GameObject.Find( "gen(Clone)/Time").GetComponent<UILabel>();
 			}
@@ -173,7 +174,8 @@ public class LeaderBoard : MonoBehaviour {
 		int timeRes = int.Parse(ftime);
 		
 		//se il tempo è migliore di quello salvato (quindi minore) allora si salva
-		if(timeRes < AbsTime)
+		//senza un giro salvato le chiavi valgono 0, che non è un tempo
+		if(timeRes > 0 && timeRes < AbsTime)
 		{	AbsTime = timeRes;
 			
 			// Fastest only ever drops; a slower best lap from PlayerPrefs does not overwrite it.
@@ -245,16 +247,18 @@ public class LeaderBoard : MonoBehaviour {
 			}
 			else {
 				loading.SetActive(false);
-				// Each line is "name|score|..."; entries[1] must be a number or int.Parse throws
-				// inside OnGUI.
+				// Each line is "name|score|..."; a line without a numeric score is skipped.
 				string[] scores = highScores.Split(new char[] {'\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 				//per ogni stringa nell'array scores fai:
 				int zu = 0; //sarà il rank iniziale
 				foreach(string score in scores){
+					if(zu >= 100) break; //ci sono solo 100 righe
 					string[] entries = score.Split(new char[] {'|'},System.StringSplitOptions.RemoveEmptyEntries);
+					int timeRes;
+					if(entries.Length < 2 || !int.TryParse(entries[1], out timeRes))
+						continue;
 					zu +=1;
 					string rank = zu.ToString();
-					int timeRes = int.Parse(entries[1]);
 					string timeFormatted = string.Format("{0:00-00-000}", timeRes);
 					// The ranks come from the order of lines in the ascending reply, so rank 1 is
 					// the fastest time.
@@ -282,7 +286,7 @@ public class LeaderBoard : MonoBehaviour {
 	public void TweetToUnlock(){
 			Application.OpenURL (TWITTER_ADDRESS + 
 		                   		"?text=" + WWW.EscapeURL(textToDisplay) +
-		                   		"&amp;lang=" + WWW.EscapeURL(TWEET_LANGUAGE));
+		                   		"&lang=" + WWW.EscapeURL(TWEET_LANGUAGE));
 		// The unlock is saved as soon as the tweet page opens, whether or not the tweet is posted.
 		PlayerPrefs.SetInt("Sblocco_Alettone", 1);
 		}
@@ -290,6 +294,6 @@ public class LeaderBoard : MonoBehaviour {
 	public void TweetTime(){
 		Application.OpenURL (TWITTER_ADDRESS + 
 		                     	"?text=" + WWW.EscapeURL(textToDisplay) +
-		                     	"&amp;lang=" + WWW.EscapeURL(TWEET_LANGUAGE));
+		                     	"&lang=" + WWW.EscapeURL(TWEET_LANGUAGE));
 		}
 }

@@ -100,7 +100,8 @@ public class LeaderBoardAR : MonoBehaviour {
 		ftimeAR = string.Format("{0:00}{1:00}{2:000}",minAR, secAR, milAR);
 		int timeRes = int.Parse(ftimeAR);
 		
-		if(timeRes < AbsTimeAR)
+		// With no AR lap saved the parts read 0, which is no time.
+		if(timeRes > 0 && timeRes < AbsTimeAR)
 		{	AbsTimeAR = timeRes;
 			
 			PlayerPrefs.SetInt("Fastest AR", AbsTimeAR);
@@ -141,7 +142,8 @@ public class LeaderBoardAR : MonoBehaviour {
 				}
 				GUILayout.EndHorizontal();
 			}
-			if(PlayerPrefs.HasKey("nome")){
+			// Not in the pass that saved the name: Save has already sent the time.
+			else if(PlayerPrefs.HasKey("nome")){
 				playerName = PlayerPrefs.GetString("nome");
 				StartCoroutine(DeleteScore());
 				playerName = PlayerPrefs.GetString("nome");
@@ -165,13 +167,15 @@ public class LeaderBoardAR : MonoBehaviour {
 				foreach(string score in scores){
 					
 					string[] entries = score.Split(new char[] {'|'},System.StringSplitOptions.RemoveEmptyEntries);
+					int timeRes1;
+					if(entries.Length < 2 || !int.TryParse(entries[1], out timeRes1))
+						continue;
 					zu +=1;
 					string rank = zu.ToString();
 					GUILayout.BeginHorizontal();
 					GUILayout.Label(rank,rowRect1);
 					GUILayout.Label(entries[0],rowRect); //label con il nome
 					//metto la stringa res che deve essere input per time Formatted
-					int timeRes1 = int.Parse(entries[1]);
 					string timeFormatted1 = string.Format("{0:00-00-000}", timeRes1);
 					GUILayout.Label(timeFormatted1, rowRect);
 					

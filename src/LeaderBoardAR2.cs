@@ -87,7 +87,8 @@ public class LeaderBoardAR2 : MonoBehaviour {
 		ftimeAR2=string.Format("{0:00}{1:00}{2:000}",minAR2,secAR2,milAR2);
 
 		int NewFT=int.Parse(ftimeAR2);
-		if (NewFT<AbsTimeAR2)
+		// with no AR2 lap saved the parts read 0, which is no time
+		if (NewFT>0 && NewFT<AbsTimeAR2)
 		{
 			AbsTimeAR2=NewFT;
 			PlayerPrefs.SetInt("Fastest AR2",AbsTimeAR2);
@@ -121,7 +122,8 @@ public class LeaderBoardAR2 : MonoBehaviour {
 				}
 				GUILayout.EndHorizontal();
 			}
-			if(PlayerPrefs.HasKey("nome"))
+			// not in the pass that saved the name: Save has already sent the time
+			else if(PlayerPrefs.HasKey("nome"))
 			{
 				playerName=PlayerPrefs.GetString("nome");
 				StartCoroutine("DeleteScore");

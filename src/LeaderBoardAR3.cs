@@ -87,7 +87,8 @@ public class LeaderBoardAR3 : MonoBehaviour {
 		ftimeAR3=string.Format("{0:00}{1:00}{2:000}",minAR3,secAR3,milAR3);
 		
 		int NewFT=int.Parse(ftimeAR3);
-		if (NewFT<AbsTimeAR3)
+		// with no AR3 lap saved the parts read 0, which is no time
+		if (NewFT>0 && NewFT<AbsTimeAR3)
 		{
 			AbsTimeAR3=NewFT;
 			PlayerPrefs.SetInt("Fastest AR3",AbsTimeAR3);
@@ -121,7 +122,8 @@ public class LeaderBoardAR3 : MonoBehaviour {
 				}
 				GUILayout.EndHorizontal();
 			}
-			if(PlayerPrefs.HasKey("nome"))
+			// not in the pass that saved the name: Save has already sent the time
+			else if(PlayerPrefs.HasKey("nome"))
 			{
 				playerName=PlayerPrefs.GetString("nome");
 				StartCoroutine("DeleteScore");

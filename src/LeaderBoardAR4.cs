@@ -87,7 +87,8 @@ public class LeaderBoardAR4 : MonoBehaviour {
 		ftimeAR4=string.Format("{0:00}{1:00}{2:000}",minAR4,secAR4,milAR4);
 		
 		int NewFT=int.Parse(ftimeAR4);
-		if (NewFT<AbsTimeAR4)
+		// with no AR4 lap saved the parts read 0, which is no time
+		if (NewFT>0 && NewFT<AbsTimeAR4)
 		{
 			AbsTimeAR4=NewFT;
 			PlayerPrefs.SetInt("Fastest AR4",AbsTimeAR4);
@@ -121,7 +122,8 @@ public class LeaderBoardAR4 : MonoBehaviour {
 				}
 				GUILayout.EndHorizontal();
 			}
-			if(PlayerPrefs.HasKey("nome"))
+			// not in the pass that saved the name: Save has already sent the time
+			else if(PlayerPrefs.HasKey("nome"))
 			{
 				playerName=PlayerPrefs.GetString("nome");
 				StartCoroutine("DeleteScore");

@@ -100,13 +100,13 @@ public class LeaderBoardNight : MonoBehaviour
 		for(int i = 1; i < 101; i++)         
 		{            
 			if(i == 1)
-			{Instantiate(First,new Vector3(255, posPrec, 0), Quaternion.identity);First.name = i.ToString();}
+			{First.name = i.ToString();Instantiate(First,new Vector3(255, posPrec, 0), Quaternion.identity);}
 			if(i == 2)
-			{Instantiate(Second,new Vector3(255, posPrec, 0), Quaternion.identity);Second.name = i.ToString();}
+			{Second.name = i.ToString();Instantiate(Second,new Vector3(255, posPrec, 0), Quaternion.identity);}
 			if(i == 3)
-			{Instantiate(Third,new Vector3(255, posPrec, 0), Quaternion.identity);Third.name = i.ToString();}
+			{Third.name = i.ToString();Instantiate(Third,new Vector3(255, posPrec, 0), Quaternion.identity);}
 			if(i > 3)
-			{Instantiate(Prefab,new Vector3(255, posPrec, 0), Quaternion.identity);Prefab.name = i.ToString();}
+			{Prefab.name = i.ToString();Instantiate(Prefab,new Vector3(255, posPrec, 0), Quaternion.identity);}
 		}
 		for(int i = 1; i < 101; i++)
 		{
@@ -154,7 +154,8 @@ public class LeaderBoardNight : MonoBehaviour
 		ftimeN = string.Format("{0:00}{1:00}{2:000}",min, sec,mil); 
 		int newTime = int.Parse (ftimeN); 
 		
-		if(newTime < AbsTimeN) 
+		// no Night lap saved yet reads as 0, which is no time
+		if(newTime > 0 && newTime < AbsTimeN) 
 		{	AbsTimeN = newTime;	PlayerPrefs.SetInt("FastestN", AbsTimeN);  ssN = AbsTimeN.ToString();}
 				
 		string txtft = string.Format("{0:00-00-000}",AbsTimeN);
@@ -189,11 +190,9 @@ public class LeaderBoardNight : MonoBehaviour
 			if(!PlayerPrefs.HasKey ("nome"))
 			{
 				NamePlace.SetActive(true);
-				// add the player's score to the database 
-				StartCoroutine(AddScore()); 
+				// the player's score is added once the name is typed (InsertingName)
 				StartCoroutine(GetScores()); 
 				gs = gameState.leaderboard; 
-				PlayerPrefs.SetString("nome",playerName);
 				
 			}
 			if(PlayerPrefs.HasKey ("nome"))
@@ -225,9 +224,11 @@ public class LeaderBoardNight : MonoBehaviour
 				{ 
 					if(i >= 100) {break;}
 					string[] entries = row.Split(new char[] {'|'}, System.StringSplitOptions.RemoveEmptyEntries); 
+					int time;
+					if(entries.Length < 2 || !int.TryParse(entries[1], out time)) {continue;}
 					i++; string nPos = i.ToString(); 
 					
-					int time = int.Parse(entries[1]);string aft = string.Format("{0:00-00-000}",time); 
+					string aft = string.Format("{0:00-00-000}",time); 
 					nguiTime[i].text = aft;
 					nguiName[i].text = nPos + ". " + entries[0].ToString() ;
 					if(entries[0] == null) {break;}  
@@ -253,14 +254,14 @@ public class LeaderBoardNight : MonoBehaviour
 	public void TweetToUnlock()
 	{
 		// access the twitter website 
-		Application.OpenURL(TWITTER_ADDRESS + "?text=" + WWW.EscapeURL(textToDisplay) + "&amp;lang=" + WWW.EscapeURL(TWEET_LANGUAGE)); 
+		Application.OpenURL(TWITTER_ADDRESS + "?text=" + WWW.EscapeURL(textToDisplay) + "&lang=" + WWW.EscapeURL(TWEET_LANGUAGE)); 
 		PlayerPrefs.SetInt("Sblocco_Alettone", 1);
 	}
 
 	public void TweetTime()
 	{
 		// access the twitter website 
-		Application.OpenURL(TWITTER_ADDRESS + "?text=" + WWW.EscapeURL(textToDisplay) + "&amp;lang=" + WWW.EscapeURL(TWEET_LANGUAGE)); 
+		Application.OpenURL(TWITTER_ADDRESS + "?text=" + WWW.EscapeURL(textToDisplay) + "&lang=" + WWW.EscapeURL(TWEET_LANGUAGE)); 
 
 	}
 } 

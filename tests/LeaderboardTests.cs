@@ -89,4 +89,79 @@ public class LeaderboardTests
 		Player.Frame();
 		Assert.Equal(kept, wing != null);
 	}
+
+	// Each row prefab is named by its rank before it is copied: the copies 1 to 100 stand 50 apart in rank order.
+	[Theory]
+	[InlineData("Online_leaderboard")]
+	[InlineData("Online_leaderboardN")]
+	public void BoardsNumberTheirRowsInOrder(string scene)
+	{
+		string output = Game.Play(scene, "frames 1\nfind 1(Clone)\nfind 4(Clone)\nfind 100(Clone)");
+		Assert.Contains("1(Clone) at (255.0, 0.0, 0.0)", output);
+		Assert.Contains("4(Clone) at (255.0, -150.0, 0.0)", output);
+		Assert.Contains("100(Clone) at (255.0, -4950.0, 0.0)", output);
+		Assert.DoesNotContain("Exception", output);
+	}
+
+	// With no lap saved the best-time parts read 0: no time is kept as the fastest nor sent.
+	[Theory]
+	[InlineData("Online_leaderboard")]
+	[InlineData("Online_leaderboardN")]
+	[InlineData("LeadAR")]
+	[InlineData("LeadAR2")]
+	[InlineData("LeadAR3")]
+	[InlineData("LeadAR4")]
+	public void BoardsWithoutALapSendNoTime(string scene)
+	{
+		string output = Game.Play(scene, "frames 5\nprefs", () => PlayerPrefs.SetString("nome", "Zed"));
+		Assert.DoesNotContain("/add/", output);
+		Assert.DoesNotContain("Fastest", output);
+	}
+
+	// A first visit to the night board waits for the typed name before it sends the lap.
+	[Fact]
+	public void NightBoardFirstVisitAsksTheName()
+	{
+		string output = Game.Play("Online_leaderboardN", "frames 5\nscreen\nsend InsertingName Dee\nframes 5\nscreen", () =>
+		{
+			PlayerPrefs.SetInt("Best minN", 0);
+			PlayerPrefs.SetInt("best secN", 51);
+			PlayerPrefs.SetInt("best milN", 5);
+		});
+		Assert.Contains("uilabel NamePlace INSERT YOUR NAME!", output);
+		Assert.DoesNotContain("/add//", output);
+		Assert.Matches("uilabel Label \\d+\\. Dee\nuilabel Time 00-51-005\n", output);
+		Assert.Equal("Dee", PlayerPrefs.GetString("nome"));
+	}
+
+	// Save on an AR board sends the time once, not again from the saved-name branch in the same pass.
+	[Theory]
+	[InlineData("LeadAR")]
+	[InlineData("LeadAR2")]
+	[InlineData("LeadAR3")]
+	[InlineData("LeadAR4")]
+	public void ArSaveSendsTheTimeOnce(string scene)
+	{
+		string track = scene.Substring(4);
+		string output = Game.Play(scene, "frames 2\ntype Eve\nframes 1\nclick 660 290\nframes 5\nscreen", () =>
+		{
+			PlayerPrefs.SetInt("Best min " + track, 0);
+			PlayerPrefs.SetInt("Best sec " + track, 31);
+			PlayerPrefs.SetInt("best mil " + track, 5);
+		});
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "/add/Eve/31005 "));
+		Assert.Matches(" Eve\nlabel \\(.*\\) 00-31-005\n", output);
+	}
+
+	// A board with more than 100 times fills its 100 rows and goes on drawing.
+	[Fact]
+	public void ClassicBoardShowsTheFirstHundredOfALongList()
+	{
+		using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+			for (int i = 1; i <= 101; i++)
+				client.GetStringAsync("http://dreamlo.com/lb/YOUR_DREAMLO_PRIVATE_CODE/add/Racer" + i + "/" + (200000 + i)).Wait();
+		string output = Game.Play("Online_leaderboard", "frames 5\nscreen", () => { Lap(0, 59, 7); PlayerPrefs.SetString("nome", "Fay"); });
+		Assert.Matches("uilabel Label 100\\. Racer\\d+\n", output);
+		Assert.DoesNotContain("Exception", output);
+	}
 }
