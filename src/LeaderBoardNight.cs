@@ -190,12 +190,15 @@ public class LeaderBoardNight : MonoBehaviour
 			if(!PlayerPrefs.HasKey ("nome"))
 			{
 				NamePlace.SetActive(true);
-				// the player's score is added once the name is typed (InsertingName)
+				// add the player's score to the database 
+				StartCoroutine(AddScore()); 
 				StartCoroutine(GetScores()); 
 				gs = gameState.leaderboard; 
+				PlayerPrefs.SetString("nome",playerName);
 				
 			}
-			if(PlayerPrefs.HasKey ("nome"))
+			// not in the pass that asked the name: the name box stays until InsertingName
+			else if(PlayerPrefs.HasKey ("nome"))
 			{
 				NamePlace.SetActive(false);
 				playerName = PlayerPrefs.GetString("nome");
