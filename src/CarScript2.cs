@@ -228,7 +228,7 @@ public class CarScript2 : MonoBehaviour
 
             // Slittamento
             // rispetto al frame precedente
-            if (transform.localEulerAngles.y > 355f && lastRot.y < 5f)
+            if ((transform.localEulerAngles.y > 355f && lastRot.y < 5f) || (transform.localEulerAngles.y < 5f && lastRot.y > 355f))
             {
                 AngSpeed = 0f;
             }
@@ -336,7 +336,7 @@ public class CarScript2 : MonoBehaviour
                     }
                     if (car.transform.localEulerAngles.y > 180f)
                     {
-                        currentAngle = Mathf.InverseLerp(currentAngle, 0, 0.8f);
+                        currentAngle = Mathf.Lerp(360 - currentAngle, 0, 0.8f);
                         car.transform.Rotate(new Vector3(0, currentAngle, 0));
                     }
                 }
@@ -357,7 +357,7 @@ public class CarScript2 : MonoBehaviour
                 if (car.transform.localEulerAngles.y > 180)
                 {
                     currentAngle = car.transform.localEulerAngles.y;
-                    currentAngle = Mathf.InverseLerp(currentAngle, 0, -0.8f);
+                    currentAngle = Mathf.Lerp(360 - currentAngle, 0, 0.8f);
                     car.transform.Rotate(new Vector3(0, currentAngle, 0));
                 }
             }

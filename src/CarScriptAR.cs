@@ -196,7 +196,7 @@ public class CarScriptAR : MonoBehaviour {
 					wheelRL.transform.Rotate(this.wheelspin, 0, 0);
 				}
 				//RILEVAZIONE ANGOLO EULERO
-				if(transform.localEulerAngles.y > 355 && lastRot.y < 5){
+				if((transform.localEulerAngles.y > 355 && lastRot.y < 5) || (transform.localEulerAngles.y < 5 && lastRot.y > 355)){
 					AngSpeed = 0;
 				}
 				else{
@@ -282,7 +282,7 @@ public class CarScriptAR : MonoBehaviour {
 							car.transform.Rotate( new Vector3(0, -currentAngle, 0));
 						}	
 						if(car.transform.localEulerAngles.y > 180){
-							currentAngle = Mathf.InverseLerp(currentAngle, 0, 0.8f);
+							currentAngle = Mathf.Lerp(360 - currentAngle, 0, 0.8f);
 							car.transform.Rotate( new Vector3(0, currentAngle, 0));
 						}						
 					}
@@ -299,7 +299,7 @@ public class CarScriptAR : MonoBehaviour {
 				if(AngSpeed > 0 ){
 					if(car.transform.localEulerAngles.y > 180){
 						currentAngle = car.transform.localEulerAngles.y;
-						currentAngle = Mathf.InverseLerp( currentAngle, 0, -0.8f);
+						currentAngle = Mathf.Lerp( 360 - currentAngle, 0, 0.8f);
 						car.transform.Rotate( new Vector3(0, currentAngle, 0));
 			
 					}					
@@ -494,23 +494,22 @@ public class CarScriptAR : MonoBehaviour {
 		// Boost uses one unit per physics step, so a full 200 lasts 200 steps.
 		if(Kersaccumulato > 0 &&  IntefacciaTouch.imOverboosting){
 				Kersaccumulato -= 1;
-				if(Application.loadedLevelName == "ARRace2"){
+				// Acceleration 0.07 while boosting, unless the track sets its own below.
+				ControllerAR.Acceleration = 0.07f;
+				if(Application.loadedLevelName == "ARRace2" || Application.loadedLevelName == "ARRace5"){
 					ControllerAR.MaxSpeed = 0.1f;
 				}
 				if(Application.loadedLevelName == "ARRace"){
 					ControllerAR.MaxSpeed = 0.22f;
 				}
-				if(Application.loadedLevelName == "ARRace4" || Application.loadedLevelName == "ARRace5"){
-					ControllerAR.MaxSpeed = 0.06f;
+				if(Application.loadedLevelName == "ARRace4"){
+					ControllerAR.MaxSpeed = 0.08f;
 				}
 				if(Application.loadedLevelName == "ARRace3"){
 					ControllerAR.MaxSpeed = 0.1f;
 						ControllerAR.Acceleration = 0.09f;
 					}
 
-				// This line runs after the per-track block, so every track ends up with
-				// acceleration 0.07 while boosting.
-				ControllerAR.Acceleration = 0.07f;
 				fiammakers1.renderer.enabled = true;
 				fiammakers2.renderer.enabled = true;
 			}

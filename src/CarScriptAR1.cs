@@ -288,15 +288,14 @@ public class CarScriptAR1 : MonoBehaviour {
 
 
 				//gestisce il cambio repentino dell'angolo delle rotazioni della macchina al variare dell'orientamento relativo alla box
-				if((transform.localEulerAngles.y > 355 && lastRot1.y < 5)) 
+				if((transform.localEulerAngles.y > 355 && lastRot1.y < 5) || (transform.localEulerAngles.y < 5 && lastRot1.y > 355)) 
 				{
 					AngSpeed1 = 0;
 				}
 				else
 				{
-					// localEulerAngles.y jumps from about 359 to 0 when crossing north. That wrap
-					// case is zeroed so it never reads as a huge negative spin. The opposite wrap,
-					// from 0 to 359, is not caught here.
+					// localEulerAngles.y jumps between about 359 and 0 when crossing north. Both
+					// wraps are zeroed above so they never read as a huge spin.
 					AngSpeed1 = transform.localEulerAngles.y-lastRot1.y;  
 				}
 			
@@ -389,9 +388,9 @@ public class CarScriptAR1 : MonoBehaviour {
 				
 						if(car1.transform.localEulerAngles.y > 180)
 						{
-							// Mathf.InverseLerp returns a 0 to 1 fraction, not an angle, so this
-							// turns the car by at most one degree per step.
-							currentAngle1 = Mathf.InverseLerp(currentAngle1, 0.0f,0.8f);
+							// The mirror of the other side: 20 percent of the way back to 360.
+							// Example: 330 becomes 336.
+							currentAngle1 = Mathf.Lerp(360 - currentAngle1, 0.0f,0.8f);
 							car1.transform.Rotate(new Vector3(0.0f, currentAngle1, 0.0f));
 						}
 						
@@ -421,7 +420,7 @@ public class CarScriptAR1 : MonoBehaviour {
 					{
 						currentAngle1 = car1.transform.localEulerAngles.y;
 					
-						currentAngle1 = Mathf.InverseLerp(currentAngle1, 0.0f,-0.8f);
+						currentAngle1 = Mathf.Lerp(360 - currentAngle1, 0.0f,0.8f);
 						car1.transform.Rotate(new Vector3(0.0f, currentAngle1, 0.0f));
 					}
 				}

@@ -213,10 +213,9 @@ void Start () {
 		wheelRL2.transform.Rotate(wheelspin2,0,0);
 		} 
 		
-		// Near the 0/360 wrap, going from under 5 to over 355, the difference would read about
-		// -355. The yaw rate is zeroed instead of being taken as that huge jump. The opposite
-		// wrap, from over 355 to under 5, is not caught.
-		if(transform.localEulerAngles.y > 355 && lastRot2.y < 5) {
+		// Near the 0/360 wrap, going from under 5 to over 355 or back, the difference would read
+		// about 355 either way. The yaw rate is zeroed instead of being taken as that huge jump.
+		if((transform.localEulerAngles.y > 355 && lastRot2.y < 5) || (transform.localEulerAngles.y < 5 && lastRot2.y > 355)) {
 			AngSpeed2= 0;}
 		else { 
 			AngSpeed2 = transform.localEulerAngles.y - lastRot2.y;
@@ -291,7 +290,7 @@ void Start () {
 		   car2.transform.Rotate(new Vector3(0,-currentAngle2,0));}
 		  
 		   if(car2.transform.localEulerAngles.y > 180) { 
-		   currentAngle2 = Mathf.InverseLerp(currentAngle2,0,0.8f*1); 
+		   currentAngle2 = Mathf.Lerp(360 - currentAngle2,0,0.8f*1); 
 		   car2.transform.Rotate(new Vector3(0,currentAngle2,0));}}}
 
 		 	if(AngSpeed2 < 0) { 
@@ -303,7 +302,7 @@ void Start () {
 			if(AngSpeed2>0) { 
 			if(car2.transform.localEulerAngles.y > 180) { 
 			   currentAngle2 = car2.transform.localEulerAngles.y; 
-			   currentAngle2 = Mathf.InverseLerp(currentAngle2,0,-0.8f*1); 
+			   currentAngle2 = Mathf.Lerp(360 - currentAngle2,0,0.8f*1); 
 			   car2.transform.Rotate(new Vector3(0,currentAngle2,0));}}
 			}
 			

@@ -127,7 +127,7 @@ public class CarScriptAi : MonoBehaviour {
 					CarLastPosition = transform.position;
 					LastCarRotation = transform.rotation.eulerAngles;
 					fuoriPista = true;
-				rigidbody.AddForceAtPosition(new Vector3(0,50000, 0), new Vector3(0.3f, 0, 0));
+				rigidbody.AddForceAtPosition(new Vector3(0,50000, 0), transform.TransformPoint(0.3f, 0, 0));
 				giunto.connectedBody = null;
 				giunto.xMotion = ConfigurableJointMotion.Locked;
 				giunto.yMotion = ConfigurableJointMotion.Locked;

@@ -282,7 +282,7 @@ public class CarScriptAiMode : MonoBehaviour
 				}
 				
 				//gestione spin modello auto
-				if (transform.localEulerAngles.y > 355 && lastRot.y < 5)
+				if ((transform.localEulerAngles.y > 355 && lastRot.y < 5) || (transform.localEulerAngles.y < 5 && lastRot.y > 355))
 					AngSpeed = 0;
 				else
 				AngSpeed = transform.localEulerAngles.y - lastRot.y;
@@ -382,10 +382,9 @@ public class CarScriptAiMode : MonoBehaviour
 		                }
 		                if (car.transform.localEulerAngles.y > 180)
 		                {
-		                    // For angles above 180, InverseLerp(a, 0, 0.8) gives (a - 0.8) / a,
-		                    // just under 1, so the body turns back by about one degree per step,
-		                    // e.g. 340 gives about 0.998.
-		                    currentAngle = Mathf.InverseLerp(currentAngle, 0, 0.8f);
+		                    // The mirror of the other side: 20% of the way back to 360, so a
+		                    // body at 330 degrees is turned forward by 6 degrees this step.
+		                    currentAngle = Mathf.Lerp(360 - currentAngle, 0, 0.8f);
 		                    car.transform.Rotate(new Vector3(0, currentAngle, 0));
 		                }
 					}
@@ -404,9 +403,7 @@ public class CarScriptAiMode : MonoBehaviour
 		        	if (car.transform.localEulerAngles.y > 180)
 		            {
 		            	currentAngle = car.transform.localEulerAngles.y;
-		                // With -0.8 the result is (a + 0.8) / a, just over 1, e.g. 340 gives about
-		                // 1.002 degrees.
-		                currentAngle = Mathf.InverseLerp(currentAngle, 0, -0.8f);
+		                currentAngle = Mathf.Lerp(360 - currentAngle, 0, 0.8f);
 						car.transform.Rotate(new Vector3(0, currentAngle, 0));
 					}
 				}
@@ -658,9 +655,10 @@ public class CarScriptAiMode : MonoBehaviour
 			uitotal.gameObject.SetActive(false);
 			energia.gameObject.SetActive(false);
 			uislider.gameObject.SetActive(false);
-			// Once the penalty has been subtracted, adding it back gives the drift points before
-			// penalties.
-			RisultatoParziale = cumulatedScore + penalty;
+			// The drift points before penalties, taken on the first call, before the subtraction
+			// below.
+			if (Conteggio == false)
+				RisultatoParziale = cumulatedScore;
 			punteggiodrift.text = "points " + RisultatoParziale.ToString();
 			penalitafinale.text = "penalties " +penalty.ToString();
 			totalefinale.text = "total " + cumulatedScore.ToString();

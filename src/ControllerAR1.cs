@@ -85,6 +85,7 @@ public class ControllerAR1 : MonoBehaviour        //Movimento dell'auto del gioc
         if (character.position.y < floorPosition.y)   //L'auto non scende sotto il piano.
         {
             character.position = new Vector3(floorPosition.x, floorPosition.y, floorPosition.z);
+            yVelocita = 0;                        //A terra la caduta riparte da ferma.
         }
     }
 }

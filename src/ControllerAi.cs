@@ -232,6 +232,7 @@ public class ControllerAi : MonoBehaviour      //Effettua il movimento dell'auto
             {
                 character.position = new Vector3(floorPosition.x, floorPosition.y, floorPosition.z);  //Equivale alla posizione dell'auto in x, y e z.
                 yAccelerazione = (lastY - floorPosition.y) / Time.deltaTime;                          //L'accelerazione lungo l'asse y viene calcolata con la formula dello spazio su tempo.
+                yVelocita = 0;                                                                        //A terra la caduta riparte da ferma.
             }
 
             // Read after the snap, so it holds the height actually used this frame.

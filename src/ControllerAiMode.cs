@@ -149,7 +149,7 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
         // Example: Speed 50 with MaxSpeed 100 gives 0.5. MaxSpeed must not be 0, because the
         // division then gives infinity, clamped to 1 below, or NaN when Speed is also 0.
         SpeedRatio = Speed / MaxSpeed;    // Velocità dell'auto calcolata sul rapporto della velocità e della velocità massima dell'auto.
-        // Only the upper end is clamped; a negative Speed passes through as a negative ratio.
+        // Only the upper end is clamped; MoveCharacter never leaves Speed negative.
         if (SpeedRatio > 1)
         {
             SpeedRatio = 1;             // Limita il rapporto di velocità a 1.
@@ -282,9 +282,13 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
             }
             else
             {
-                // With no input and no speed left, Speed is pinned to 0, so coasting never drives
-                // it negative.
+                // With no input and no speed left, Speed is pinned to 0.
                 Speed = 0;   
+            }
+            if (Speed < 0)
+            {
+                // A brake or coast step larger than the speed left stops the car, never backs it.
+                Speed = 0;
             }
             if (CarScriptAiMode.grounded == false)   /// <summary>
             {                                        /// Nel caso in cui le ruote non siano in contatto al piano stradale la velocità viene ridotta.
@@ -317,6 +321,7 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
         {                                                    /// Nel caso in cui la posizione dell'auto sia inferiore rispetto al piano, allora, la posizione effettuata sarà:
             character.position = new Vector3(floorPosition.x, floorPosition.y, floorPosition.z);  // Posizione X, Y e Z uguali a quelle del punto sul piano.
             yAccelerazione = (lastY - floorPosition.y) / Time.deltaTime;    //Accelerazione calcolata sulla base di distanze diviso tempo.
+            yVelocita = 0;                                                  //A terra la caduta riparte da ferma.
         }
 
         // Read after the snap, so it holds the height actually used this frame.

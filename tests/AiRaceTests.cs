@@ -12,11 +12,11 @@ public class AiRaceTests
 		return s.ToString();
 	}
 
-	// Ten bursts of 0.4 s and the screen, four times: about a lap each.
+	// Ten bursts of 0.5 s and the screen, four times: about a lap each.
 	static string Laps()
 	{
 		string laps = "";
-		for (int i = 0; i < 4; i++) laps += Pulses("0.4", "0.4", 10) + "screen\n";
+		for (int i = 0; i < 4; i++) laps += Pulses("0.5", "0.4", 10) + "screen\n";
 		return laps;
 	}
 
@@ -74,7 +74,7 @@ public class AiRaceTests
 	// forOneStar 1000 and forThreeStars 2000 on the score less 5000 a reset; a saved count is never lowered.
 	[Theory]
 	[InlineData(false, "0.2", "0.5", 0, 1)]
-	[InlineData(false, "0.3", "0.5", 0, 2)]
+	[InlineData(false, "0.4", "0.5", 0, 2)]
 	[InlineData(false, "0.4", "0.4", 0, 3)]
 	[InlineData(true, "0.4", "0.4", 0, 1)]
 	[InlineData(false, "0.3", "0.5", 3, 3)]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 public class ArRaceTests
@@ -101,5 +102,21 @@ public class ArRaceTests
 			for (int i = 1; i <= tracks; i++) PlayerPrefs.SetInt("Best min AR" + (i == 1 ? "" : i.ToString()), 0);
 		});
 		Assert.Contains(shown, output);
+	}
+
+	// Stored energy boosts the car on the fifth track past its top speed of 0.08, as on the other tracks, not down to 0.06.
+	[Fact]
+	public void TheBoostOnTheFifthTrackGoesPastItsTopSpeed()
+	{
+		Game.Play("ARRace5", "click 640 360\n" + Drive(30, 0.6));
+		ControllerAR controller = GameObject.Find("Character").GetComponent<ControllerAR>();
+		Player.Touch(1000, 100, 200, 100);
+		float fastest = 0;
+		for (int i = 0; i < 25; i++)
+		{
+			Player.Frame();
+			fastest = System.Math.Max(fastest, controller.Speed);
+		}
+		Assert.True(fastest > 0.085f, "fastest " + fastest);
 	}
 }

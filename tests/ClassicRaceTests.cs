@@ -1,5 +1,6 @@
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 public class ClassicRaceTests
@@ -99,5 +100,47 @@ public class ClassicRaceTests
 		string output = Game.Play("Tutorial", commands, delegate { PlayerPrefs.SetString("Lingua", "Spagnolo"); });
 		foreach (string hint in new[] { "Curva! Suelte", "Equilibrar el acelerador", "Si usted tiene un poco de boost" })
 			Assert.InRange(Regex.Matches(output, hint).Count, 5, 6);
+	}
+
+	// With a slide coefficient other than 1 (0.5 here; the host leaves 1, where the bogus step turns the body a whole
+	// turn), the heading wobbling back over zero as the first bend begins is no spin: the throttle held into the bend
+	// keeps the car on its slot until its slide passes 45 degrees.
+	[Theory]
+	[InlineData("Scene3", "", "Slotcar", "CoefficienteSbandata", 12)]
+	[InlineData("Track1AI", "wait 4.9", "Slotcar", "CoefficienteSbandata", 3)]
+	[InlineData("ARRace", "click 640 360", "Slotcar", "CoefficienteSbandata", 2)]
+	[InlineData("MultiPlayerChose", "click 100 50\nwait 5.4", "Car1(Clone)", "CoefficienteSbandata1", 3)]
+	public void TheHeadingBackOverZeroDoesNotThrowTheCarOff(string scene, string start, string name, string coefficient, int seconds)
+	{
+		Game.Play(scene, start);
+		GameObject car = GameObject.Find(name);
+		foreach (Component c in car.components)
+			if (c.GetType().GetField(coefficient) != null) Scenes.Set(c, coefficient, 0.5f);
+		Player.Touch(1000, 100);
+		for (int i = 0; i < seconds * 50; i++)
+		{
+			Player.Frame();
+			Assert.True(car.transform.position.y < 0, "thrown off after " + i + " frames");
+		}
+	}
+
+	// A body slid 25 degrees to the over-180 side in a bend comes back a fifth of the way each step once the throttle
+	// is lifted, as the other side does, not a degree a step: within 10 degrees of straight 10 steps later.
+	[Theory]
+	[InlineData("Scene3", "", "Slotcar/car")]
+	[InlineData("Track1AI", "wait 4.9", "Slotcar/car")]
+	[InlineData("ARRace", "click 640 360", "Slotcar/car")]
+	[InlineData("MultiPlayerChose", "click 100 50\nwait 5.4", "Car1(Clone)/car1")]
+	[InlineData("MultiPlayerChose", "click 100 140\nwait 5.4", "Car2(Clone)/car2")]
+	public void ASlideOverOneEightyStraightensAsTheOtherSideDoes(string scene, string start, string body)
+	{
+		Game.Play(scene, start);
+		Transform car = GameObject.Find(body).transform;
+		Player.Touch(1000, 100);
+		for (int i = 0; i < 1000 && (car.localEulerAngles.y < 180 || car.localEulerAngles.y > 335); i++) Player.Frame();
+		Assert.InRange(car.localEulerAngles.y, 315, 335);
+		Player.Lift();
+		for (int i = 0; i < 10; i++) Player.Frame();
+		Assert.InRange(car.localEulerAngles.y, 350, 360);
 	}
 }
