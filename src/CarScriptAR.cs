@@ -503,7 +503,7 @@ public class CarScriptAR : MonoBehaviour {
 					ControllerAR.MaxSpeed = 0.22f;
 				}
 				if(Application.loadedLevelName == "ARRace4"){
-					ControllerAR.MaxSpeed = 0.08f;
+					ControllerAR.MaxSpeed = 0.06f;
 				}
 				if(Application.loadedLevelName == "ARRace3"){
 					ControllerAR.MaxSpeed = 0.1f;
