@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 public class ArRaceTests
@@ -136,5 +137,21 @@ public class ArRaceTests
 			y[i] = float.Parse(Regex.Match(output, "label \\(\\S+, (\\S+), \\S+, \\S+\\) " + rows[i]).Groups[1].Value, CultureInfo.InvariantCulture);
 		Assert.InRange(y[1] - y[0], font, 1000);
 		Assert.InRange(y[2] - y[1], font, 1000);
+	}
+
+	// Stored energy boosts the car on the fifth track past its top speed of 0.08, as on the other tracks, not down to 0.06.
+	[Fact]
+	public void TheBoostOnTheFifthTrackGoesPastItsTopSpeed()
+	{
+		Game.Play("ARRace5", "click 640 360\n" + Drive(30, 0.6));
+		ControllerAR controller = GameObject.Find("Character").GetComponent<ControllerAR>();
+		Player.Touch(1000, 100, 200, 100);
+		float fastest = 0;
+		for (int i = 0; i < 25; i++)
+		{
+			Player.Frame();
+			fastest = System.Math.Max(fastest, controller.Speed);
+		}
+		Assert.True(fastest > 0.085f, "fastest " + fastest);
 	}
 }
