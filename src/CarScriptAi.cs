@@ -167,18 +167,18 @@ public class CarScriptAi : MonoBehaviour {
 	}
 
     void SetTargetInvisible(GameObject Target) {
-		Component[] objectTypes = Target.GetComponentsInChildren(typeof(Collider));
-		foreach (Collider objectType in objectTypes){
-				objectType.gameObject.layer = 12;
+		Component[] colliders = Target.GetComponentsInChildren(typeof(Collider));
+		foreach (Collider childCollider in colliders){
+				childCollider.gameObject.layer = 12;
 				// One coroutine is started for each collider, so a car with several colliders
 				// restores the layer several times. The result is the same each time.
 				StartCoroutine(Waitvisible());
 		}
 	}
 	void BackToVisible(GameObject Target) {
-		Component[] objectTypes = Target.GetComponentsInChildren(typeof(Collider));
-		foreach (Collider objectType in objectTypes){
-			objectType.gameObject.layer = 0;
+		Component[] colliders = Target.GetComponentsInChildren(typeof(Collider));
+		foreach (Collider childCollider in colliders){
+			childCollider.gameObject.layer = 0;
 		}
 	}
 }

@@ -46,7 +46,7 @@ public class Controller : MonoBehaviour           //Movimento dell'auto del gioc
     {
         float offsetPathPosition = pathPosition % 1f;   //Posizione sul path in %.
 
-        Vector3 hitPosition = iTween.PointOnPath(controlPath, offsetPathPosition);
+        Vector3 pointOnPath = iTween.PointOnPath(controlPath, offsetPathPosition);
         if (offsetPathPosition - lookAheadAmount >= 0 && offsetPathPosition + lookAheadAmount <= 1)  //Il punto anticipato deve restare sul path.
         {
             Vector3 rotationTarget = iTween.PointOnPath(controlPath, offsetPathPosition + lookAheadAmount);
@@ -54,9 +54,9 @@ public class Controller : MonoBehaviour           //Movimento dell'auto del gioc
             float yRot = character.eulerAngles.y;
             character.eulerAngles = new Vector3(0, yRot, 0);  //Tiene solo la rotazione lungo y.
         }
-        if (Physics.Raycast(hitPosition, -Vector3.up, out hit, rayLength))  //Raggio verso il basso per trovare il piano sotto il path.
+        if (Physics.Raycast(pointOnPath, -Vector3.up, out hit, rayLength))  //Raggio verso il basso per trovare il piano sotto il path.
         {
-            Debug.DrawRay(hitPosition, -Vector3.up * hit.distance);
+            Debug.DrawRay(pointOnPath, -Vector3.up * hit.distance);
             floorPosition = hit.point;             //Posizione sul piano.
         }
     }

@@ -128,10 +128,10 @@ public class ControllerAi : MonoBehaviour      //Effettua il movimento dell'auto
     {
         FindFloorAndRotation();               //Funzione nella quale viene calcolata la posizione dell'auto e l'orientamento sulla base del lookahead.
         MoveCharacter();                      //Funzione nella quale viene calcolato il movimento dell'auto in base alla posizione del floor, alla velocità e alla gravità.
-        float movementTime = pathPosition + (Time.deltaTime * Speed);       //Calcolo del tempo di movimento.
+        float nextPathPosition = pathPosition + (Time.deltaTime * Speed);       //Calcolo della prossima posizione sul path.
         // Only a negative step can make this true. pathPosition becomes 1, and since 1 % 1 is 0
         // the car is put back at the start of the path.
-        if (movementTime < 0)                                                             //finche il movimento è minore di 0 il path position equivale ad uno.
+        if (nextPathPosition < 0)                                                             //finche il movimento è minore di 0 il path position equivale ad uno.
         {
             pathPosition = 1;
         }
@@ -150,7 +150,7 @@ public class ControllerAi : MonoBehaviour      //Effettua il movimento dell'auto
         // Wraps into 0..1, the range iTween.PointOnPath takes; 2.25 becomes 0.25.
         float offsetPathPosition = pathPosition % 1f;      // Calcola la posizione dell'auto sul path ottenendo un valore in %.
 
-        Vector3 hitPosition = iTween.PointOnPath(controlPath, offsetPathPosition);   //Punto del path corrispondente alla posizione attuale.
+        Vector3 pointOnPath = iTween.PointOnPath(controlPath, offsetPathPosition);   //Punto del path corrispondente alla posizione attuale.
         // The look-ahead point must stay inside 0..1. Within 0.01 of either end the heading is not
         // updated, and the car keeps the one from the last frame before.
         if (offsetPathPosition - lookAheadAmount >= 0 && offsetPathPosition + lookAheadAmount <= 1)   //Controlla che il punto anticipato sia all'interno del path.
@@ -173,9 +173,9 @@ public class ControllerAi : MonoBehaviour      //Effettua il movimento dell'auto
         // The ray starts at the path point and reaches 5 units down, so the path must run no more
         // than 5 units above the track. On a miss, floorPosition keeps its last value and the car
         // stays at the last ground point found.
-        if (Physics.Raycast(hitPosition, -Vector3.up, out hit, rayLength))     // Calcola la posizione dell'auto sul piano.
+        if (Physics.Raycast(pointOnPath, -Vector3.up, out hit, rayLength))     // Calcola la posizione dell'auto sul piano.
         {
-            Debug.DrawRay(hitPosition, -Vector3.up * hit.distance);             // Disegna il raggio di posizione dell'auto sul piano.
+            Debug.DrawRay(pointOnPath, -Vector3.up * hit.distance);             // Disegna il raggio di posizione dell'auto sul piano.
             floorPosition = hit.point;                                          // La posizione sul floor viene definita dalla posizione del punto di interesse del raycast.
         }
     }

@@ -171,10 +171,10 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
         // updates Speed, and the new Speed moves the car only from the next frame.
         FindFloorAndRotation();                  // Concordanza della posizione sul path e dell'orientamento dell'auto.
         MoveCharacter();                        //Effettua il calcolo di spostamento dell'auto durante la corsa.
-        float movementTime = pathPosition + (Time.deltaTime * Speed);   ///  <summary>
+        float nextPathPosition = pathPosition + (Time.deltaTime * Speed);   ///  <summary>
                                                                         /// Calcola la prossima posizione dell'auto sul path.
                                                                         ///  </summary>
-        if (movementTime < 0)                    //Se la posizione risultante è negativa.
+        if (nextPathPosition < 0)                    //Se la posizione risultante è negativa.
         {
             // Reached only when Speed is negative enough to take pathPosition below zero. Since 1
             // % 1 is 0, the car goes back to the start of the path.
@@ -193,7 +193,7 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
         // Wraps into 0..1, the range iTween.PointOnPath takes; 3.4 becomes 0.4.
         float offsetPathPosition = pathPosition % 1f;   //Calcola la posizione sul path in %.
 
-        Vector3 hitPosition = iTween.PointOnPath(controlPath, offsetPathPosition);   ///  <summary>
+        Vector3 pointOnPath = iTween.PointOnPath(controlPath, offsetPathPosition);   ///  <summary>
                                                                                      /// Punto del path da cui effettuare un raycast in basso per calcolare la posizione lungo l'asse y.
                                                                                      ///  </summary>
         if (offsetPathPosition - lookAheadAmount >= 0 && offsetPathPosition + lookAheadAmount <= 1)  // Controlla che il punto anticipato sia all'interno del path.
@@ -217,12 +217,12 @@ public class ControllerAiMode : MonoBehaviour        /// <summary>
         }
         // The ray reaches 5 units down from the path point, so the path must run within 5 units
         // above the track. On a miss, floorPosition keeps its last value.
-        if (Physics.Raycast(hitPosition, -Vector3.up, out hit, rayLength)) ///  <summary>
+        if (Physics.Raycast(pointOnPath, -Vector3.up, out hit, rayLength)) ///  <summary>
                                                                            /// Fa agire un cast (raggio laser) verso il basso sull'asse y e serve per verificare se 
                                                                            /// sotto il path si trova il piano.
                                                                            ///  </summary>
         {
-            Debug.DrawRay(hitPosition, -Vector3.up * hit.distance); // Disegna un raggio sull'asse y per calcolare se l'auto si trova o meno sul path. 
+            Debug.DrawRay(pointOnPath, -Vector3.up * hit.distance); // Disegna un raggio sull'asse y per calcolare se l'auto si trova o meno sul path. 
             floorPosition = hit.point; //Posizione sul piano.
         }
     }

@@ -250,20 +250,20 @@ public class LeaderBoard : MonoBehaviour {
 				// Each line is "name|score|..."; a line without a numeric score is skipped.
 				string[] scores = highScores.Split(new char[] {'\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 				//per ogni stringa nell'array scores fai:
-				int zu = 0; //sarà il rank iniziale
+				int i = 0; //sarà il rank iniziale
 				foreach(string score in scores){
-					if(zu >= 100) break; //ci sono solo 100 righe
+					if(i >= 100) break; //ci sono solo 100 righe
 					string[] entries = score.Split(new char[] {'|'},System.StringSplitOptions.RemoveEmptyEntries);
 					int timeRes;
 					if(entries.Length < 2 || !int.TryParse(entries[1], out timeRes))
 						continue;
-					zu +=1;
-					string rank = zu.ToString();
+					i +=1;
+					string rank = i.ToString();
 					string timeFormatted = string.Format("{0:00-00-000}", timeRes);
 					// The ranks come from the order of lines in the ascending reply, so rank 1 is
 					// the fastest time.
-					nguiTime[zu - 1].text = timeFormatted; // time
-					nguiName[zu - 1].text = rank + ". " + entries[0].ToString(); //Rank . name
+					nguiTime[i - 1].text = timeFormatted; // time
+					nguiName[i - 1].text = rank + ". " + entries[0].ToString(); //Rank . name
 				}
 				
 				

@@ -163,15 +163,15 @@ public class LeaderBoardAR : MonoBehaviour {
 				// ranks are counted.
 				System.Array.Reverse(scores);
 				//per ogni stringa nell'array scores fai:
-				int zu = 0; //sarà il rank iniziale
+				int i = 0; //sarà il rank iniziale
 				foreach(string score in scores){
 					
 					string[] entries = score.Split(new char[] {'|'},System.StringSplitOptions.RemoveEmptyEntries);
 					int timeRes1;
 					if(entries.Length < 2 || !int.TryParse(entries[1], out timeRes1))
 						continue;
-					zu +=1;
-					string rank = zu.ToString();
+					i +=1;
+					string rank = i.ToString();
 					GUILayout.BeginHorizontal();
 					GUILayout.Label(rank,rowRect1);
 					GUILayout.Label(entries[0],rowRect); //label con il nome

@@ -141,19 +141,19 @@ public class LeaderBoardAR2 : MonoBehaviour {
 			{
 				string[] scores=highScores.Split(new char[]{'\n'},System.StringSplitOptions.RemoveEmptyEntries);
 				System.Array.Reverse(scores);
-				int ip=0;
+				int i=0;
 				foreach(string score in scores)
 				{
 					string[] cols=score.Split(new char[]{'|'},System.StringSplitOptions.RemoveEmptyEntries);
-					int bestSCORE;
-					if(cols.Length<2 || !int.TryParse(cols[1],out bestSCORE))
+					int time;
+					if(cols.Length<2 || !int.TryParse(cols[1],out time))
 						continue;
-					ip++;
-					string ipp=ip.ToString();
+					i++;
+					string rank=i.ToString();
 					GUILayout.BeginHorizontal();
-					GUILayout.Label(ipp,position);
+					GUILayout.Label(rank,position);
 					GUILayout.Label(cols[0],OptionsTxt);
-					string finaltimeLDB=string.Format("{0:00-00-000}",bestSCORE);
+					string finaltimeLDB=string.Format("{0:00-00-000}",time);
 					GUILayout.Label(finaltimeLDB,OptionsTxt);
 					GUILayout.EndHorizontal();
 				}

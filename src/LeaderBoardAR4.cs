@@ -145,15 +145,15 @@ public class LeaderBoardAR4 : MonoBehaviour {
 				foreach(string score in scores)
 				{
 					string[] cols=score.Split(new char[]{'|'},System.StringSplitOptions.RemoveEmptyEntries);
-					int bestSCORE;
-					if(cols.Length<2 || !int.TryParse(cols[1],out bestSCORE))
+					int time;
+					if(cols.Length<2 || !int.TryParse(cols[1],out time))
 						continue;
 					i++;
-					string ipp=i.ToString();
+					string rank=i.ToString();
 					GUILayout.BeginHorizontal();
-					GUILayout.Label(ipp,position);
+					GUILayout.Label(rank,position);
 					GUILayout.Label(cols[0],OptionsTxt);
-					string finaltimeLDB=string.Format("{0:00-00-000}",bestSCORE);
+					string finaltimeLDB=string.Format("{0:00-00-000}",time);
 					GUILayout.Label(finaltimeLDB,OptionsTxt);
 					GUILayout.EndHorizontal();
 				}

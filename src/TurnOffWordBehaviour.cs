@@ -17,17 +17,17 @@ public class TurnOffWordBehaviour : MonoBehaviour
         if (QCARRuntimeUtilities.IsQCAREnabled())
         {
             // Without QCAR enabled, both the renderer and the child stay.
-            MeshRenderer wordBehaviourComponent = GetComponent<MeshRenderer>();
+            MeshRenderer rendererComponent = GetComponent<MeshRenderer>();
 
-            Destroy(wordBehaviourComponent);
+            Destroy(rendererComponent);
 
             // FindChild matches only a direct child named exactly "Text"; if none exists, only the
             // renderer is removed.
-            Transform parentTransform = transform.FindChild("Text");
+            Transform textTransform = transform.FindChild("Text");
 
-            if(parentTransform != null)
+            if(textTransform != null)
             {
-                Destroy(parentTransform.gameObject);
+                Destroy(textTransform.gameObject);
             }
         }
 	}
