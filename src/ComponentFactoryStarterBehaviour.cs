@@ -5,6 +5,6 @@ public class ComponentFactoryStarterBehaviour : MonoBehaviour
     void Awake()
     {
             // Runs in Awake so the Vuforia factory is registered before other scripts' Start.
-            BehaviourComponentFactory.Instance = (IBehaviourComponentFactory) new VuforiaBehaviourComponentFactory ();        
+            BehaviourComponentFactory.Instance = new VuforiaBehaviourComponentFactory ();        
     }
 }

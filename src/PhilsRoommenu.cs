@@ -43,50 +43,49 @@ public class PhilsRoommenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Filled in Awake so the contents are ready before the first OnGUI; the casts need the three
-	/// star textures to be Texture2D.
+	/// Filled in Awake so the contents are ready before the first OnGUI.
 	/// </summary>
 	void Awake ()	{
-		OneTriplestar.image=(Texture2D)threeStars;
+		OneTriplestar.image=threeStars;
 		OneTriplestar.text="1";	
-		OneDoublestar.image=(Texture2D)twoStars;
+		OneDoublestar.image=twoStars;
 		OneDoublestar.text="1";	
-		OneMonostar.image=(Texture2D)oneStar;
+		OneMonostar.image=oneStar;
 		OneMonostar.text="1";
 		
-		TwoTriplestar.image=(Texture2D)threeStars;
+		TwoTriplestar.image=threeStars;
 		TwoTriplestar.text="2";	
-		TwoDoublestar.image=(Texture2D)twoStars;
+		TwoDoublestar.image=twoStars;
 		TwoDoublestar.text="2";	
-		TwoMonostar.image=(Texture2D)oneStar;
+		TwoMonostar.image=oneStar;
 		TwoMonostar.text="2";	
 
-		ThreeTriplestar.image=(Texture2D)threeStars;
+		ThreeTriplestar.image=threeStars;
 		ThreeTriplestar.text="3";	
-		ThreeDoublestar.image=(Texture2D)twoStars;
+		ThreeDoublestar.image=twoStars;
 		ThreeDoublestar.text="3";	
-		ThreeMonostar.image=(Texture2D)oneStar;
+		ThreeMonostar.image=oneStar;
 		ThreeMonostar.text="3";	
 		
-		FourTriplestar.image=(Texture2D)threeStars;
+		FourTriplestar.image=threeStars;
 		FourTriplestar.text="4";	
-		FourDoublestar.image=(Texture2D)twoStars;
+		FourDoublestar.image=twoStars;
 		FourDoublestar.text="4";	
-		FourMonostar.image=(Texture2D)oneStar;
+		FourMonostar.image=oneStar;
 		FourMonostar.text="4";	
 		
-		FiveTriplestar.image=(Texture2D)threeStars;
+		FiveTriplestar.image=threeStars;
 		FiveTriplestar.text="5";	
-		FiveDoublestar.image=(Texture2D)twoStars;
+		FiveDoublestar.image=twoStars;
 		FiveDoublestar.text="5";	
-		FiveMonostar.image=(Texture2D)oneStar;
+		FiveMonostar.image=oneStar;
 		FiveMonostar.text="5";
 		
-		SixTriplestar.image=(Texture2D)threeStars;
+		SixTriplestar.image=threeStars;
 		SixTriplestar.text="6";	
-		SixDoublestar.image=(Texture2D)twoStars;
+		SixDoublestar.image=twoStars;
 		SixDoublestar.text="6";	
-		SixMonostar.image=(Texture2D)oneStar;
+		SixMonostar.image=oneStar;
 		SixMonostar.text="6";
 	}
 	

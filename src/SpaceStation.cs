@@ -42,62 +42,61 @@ public class SpaceStation : MonoBehaviour {
 	GUIContent SixMonostar=new GUIContent();
 
 	/// <summary>
-	/// Content is built once here and reused on every OnGUI pass. The "as" cast yields null for a
-	/// texture that is not a Texture2D, and then the button shows only its number.
+	/// Content is built once here and reused on every OnGUI pass.
 	/// </summary>
 	void Awake(){
 
-		OneTriplestar.image=threeStars as Texture2D;
+		OneTriplestar.image=threeStars;
 			OneTriplestar.text="1";
-		OneDoublestar.image=twoStars as Texture2D;
+		OneDoublestar.image=twoStars;
 		OneDoublestar.text="1";
 		
-		OneMonostar.image=oneStar as Texture2D;
+		OneMonostar.image=oneStar;
 		OneMonostar.text="1";
 
 
-		TwoTriplestar.image=threeStars as Texture2D;
+		TwoTriplestar.image=threeStars;
 		TwoTriplestar.text="2";
-		TwoDoublestar.image=twoStars as Texture2D;
+		TwoDoublestar.image=twoStars;
 		TwoDoublestar.text="2";
 		
-		TwoMonostar.image=oneStar as Texture2D;
+		TwoMonostar.image=oneStar;
 		TwoMonostar.text="2";
 
 
-		ThreeTriplestar.image=threeStars as Texture2D;
+		ThreeTriplestar.image=threeStars;
 		ThreeTriplestar.text="3";
-		ThreeDoublestar.image=twoStars as Texture2D;
+		ThreeDoublestar.image=twoStars;
 		ThreeDoublestar.text="3";
 		
-		ThreeMonostar.image=oneStar as Texture2D;
+		ThreeMonostar.image=oneStar;
 		ThreeMonostar.text="3";
 
 
-		FourTriplestar.image=threeStars as Texture2D;
+		FourTriplestar.image=threeStars;
 		FourTriplestar.text="4";
-		FourDoublestar.image=twoStars as Texture2D;
+		FourDoublestar.image=twoStars;
 		FourDoublestar.text="4";
 		
-		FourMonostar.image=oneStar as Texture2D;
+		FourMonostar.image=oneStar;
 		FourMonostar.text="4";
 
 
-		FiveTriplestar.image=threeStars as Texture2D;
+		FiveTriplestar.image=threeStars;
 		FiveTriplestar.text="5";
-		FiveDoublestar.image=twoStars as Texture2D;
+		FiveDoublestar.image=twoStars;
 		FiveDoublestar.text="5";
 		
-		FiveMonostar.image=oneStar as Texture2D;
+		FiveMonostar.image=oneStar;
 		FiveMonostar.text="5";
 
 
-		SixTriplestar.image=threeStars as Texture2D;
+		SixTriplestar.image=threeStars;
 		SixTriplestar.text="6";
-		SixDoublestar.image=twoStars as Texture2D;
+		SixDoublestar.image=twoStars;
 		SixDoublestar.text="6";
 		
-		SixMonostar.image=oneStar as Texture2D;
+		SixMonostar.image=oneStar;
 		SixMonostar.text="6";
 
 
