@@ -349,8 +349,7 @@ public class CheckpointMulti : MonoBehaviour {
 							BluetoothMultiplayerAndroid.BluetoothDisable();
 							// This reload is cancelled at once by the "main_menu" load that
 							// follows, so only the menu is loaded.
-							string tempLevel = Application.loadedLevelName;
-							Application.LoadLevel(tempLevel); // ricarica la scena corrente
+							Application.LoadLevel(Application.loadedLevelName); // ricarica la scena corrente
 							Application.LoadLevel("main_menu");
 						}
 				}
@@ -361,8 +360,7 @@ public class CheckpointMulti : MonoBehaviour {
 					if(showbuttons)
 						if(GUI.Button(new Rect(0.45f*Screen.width, 0.4f*Screen.height, 0.1f*Screen.width,0.1f * Screen.width ), toMenu)){
 							BluetoothMultiplayerAndroid.BluetoothDisable();
-							string tempLevel = Application.loadedLevelName;
-							Application.LoadLevel(tempLevel); // ricarica la scena corrente
+							Application.LoadLevel(Application.loadedLevelName); // ricarica la scena corrente
 							Application.LoadLevel("main_menu");
 						}
 					}

@@ -36,7 +36,6 @@ public class IntefacciaTouch : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Escape)) {
 			Application.Quit();
 		}
-		Touch[] myTouches = Input.touches;
 		// With two fingers, accelerating stays on only while at least one finger is inside the
 		// throttle area.
 		if(Input.touchCount ==2){

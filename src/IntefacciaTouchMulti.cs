@@ -55,7 +55,6 @@ public class IntefacciaTouchMulti : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-					string tempLevel = Application.loadedLevelName;
 					// Any exception from the plugin is ignored, so the back key always leads back
 					// to the selection scene.
 					try{
@@ -75,8 +74,6 @@ public class IntefacciaTouchMulti : MonoBehaviour {
 				{
 					if (BluetoothMultiplayerAndroid.CurrentMode() == BluetoothMultiplayerModes.Server)// se sono il server
 					{
-					
-					Touch[] theTouches = Input.touches;
 					
 					
 					// With two fingers, only a touch in the Began phase turns a control on. Ending

@@ -64,8 +64,6 @@ public class IntefacciaTouchMulti2 : MonoBehaviour {
 				   // e se la partita è iniziata
 				{
 					
-					Touch[] theTouches = Input.touches;
-					
 					
 					// Same two-finger rules as the server script: a Began touch turns a control
 					// on, an Ended touch turns it off.

@@ -164,7 +164,6 @@ public class LeaderBoard : MonoBehaviour {
 			AbsTime = 9999999;
 		else//se lo ha quello sarà il tempo migliore e lo passa alla variabile
 			AbsTime = PlayerPrefs.GetInt("Fastest");
-		string isItBest = "";
 		min = PlayerPrefs.GetInt("Best min");
 		sec = PlayerPrefs.GetInt("Best sec");
 		mil = PlayerPrefs.GetInt("best mil");
@@ -180,7 +179,6 @@ public class LeaderBoard : MonoBehaviour {
 			
 			// Fastest only ever drops; a slower best lap from PlayerPrefs does not overwrite it.
 			PlayerPrefs.SetInt("Fastest", AbsTime);
-			isItBest = AbsTime.ToString();
 		}
 		///########### TIME FORMATTING ##############################
 		//stringa time

@@ -69,11 +69,8 @@ public class LeaderBoardAR : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Touch[] myTouches = Input.touches;
-		
 		if(Input.touchCount == 1)//se c'è un tocco sullo schermo
 		{
-			Vector2 vec = Input.GetTouch(0).position; //salva la posizione
 			// Dragging one finger shifts the scroll view by the finger movement in pixels.
 			if(Input.GetTouch(0).phase == TouchPhase.Moved)//se viene spostato:
 				scrollPosition.y += Input.GetTouch(0).deltaPosition.y; //scorre lo schermo della posizione toccata
@@ -91,7 +88,6 @@ public class LeaderBoardAR : MonoBehaviour {
 		else
 			AbsTimeAR = PlayerPrefs.GetInt("Fastest AR");
 		
-		string isItBest = "";
 		minAR = PlayerPrefs.GetInt("Best min AR");
 		secAR = PlayerPrefs.GetInt("Best sec AR");
 		milAR = PlayerPrefs.GetInt("best mil AR");
@@ -105,7 +101,6 @@ public class LeaderBoardAR : MonoBehaviour {
 		{	AbsTimeAR = timeRes;
 			
 			PlayerPrefs.SetInt("Fastest AR", AbsTimeAR);
-			isItBest = AbsTimeAR.ToString();
 		}
 		
 		GUI.skin = backstl;

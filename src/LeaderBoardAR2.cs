@@ -61,10 +61,8 @@ public class LeaderBoardAR2 : MonoBehaviour {
 		gs=gameState.enterscore;
 	}
 	void Update () {
-		Touch[] myTouches=Input.touches;
 		if(Input.touchCount==1)
 		{
-			Vector2 dragDistance=Input.GetTouch(0).position;
 			if(Input.GetTouch(0).phase==TouchPhase.Moved)
 				scrollPosition.y=scrollPosition.y+Input.GetTouch(0).deltaPosition.y;
 			
@@ -78,9 +76,6 @@ public class LeaderBoardAR2 : MonoBehaviour {
 		else
 		{AbsTimeAR2=PlayerPrefs.GetInt("Fastest AR2");}
 
-		string cs;
-		cs=string.Empty;
-
 		minAR2 = PlayerPrefs.GetInt("Best min AR2");
 		secAR2 = PlayerPrefs.GetInt("Best sec AR2");
 		milAR2 = PlayerPrefs.GetInt("best mil AR2");
@@ -92,7 +87,6 @@ public class LeaderBoardAR2 : MonoBehaviour {
 		{
 			AbsTimeAR2=NewFT;
 			PlayerPrefs.SetInt("Fastest AR2",AbsTimeAR2);
-			cs=AbsTimeAR2.ToString();
 		}
 		GUI.skin=backstl;
 		if(GUI.Button(new Rect(0.83f*Screen.width,0.05f*Screen.height,0.12f*Screen.width,0.1f*Screen.height),back))

@@ -61,10 +61,8 @@ public class LeaderBoardAR3 : MonoBehaviour {
 		gs=gameState.enterscore;
 	}
 	void Update () {
-		Touch[] myTouches=Input.touches;
 		if(Input.touchCount==1)
 		{
-			Vector2 dragDistance=Input.GetTouch(0).position;
 			if(Input.GetTouch(0).phase==TouchPhase.Moved)
 			scrollPosition.y=scrollPosition.y+Input.GetTouch(0).deltaPosition.y;
 			
@@ -78,9 +76,6 @@ public class LeaderBoardAR3 : MonoBehaviour {
 		else
 		{AbsTimeAR3=PlayerPrefs.GetInt("Fastest AR3");}
 		
-		string cs;
-		cs=string.Empty;
-		
 		minAR3 = PlayerPrefs.GetInt("Best min AR3");
 		secAR3 = PlayerPrefs.GetInt("Best sec AR3");
 		milAR3 = PlayerPrefs.GetInt("best mil AR3");
@@ -92,7 +87,6 @@ public class LeaderBoardAR3 : MonoBehaviour {
 		{
 			AbsTimeAR3=NewFT;
 			PlayerPrefs.SetInt("Fastest AR3",AbsTimeAR3);
-			cs=AbsTimeAR3.ToString();
 		}
 		GUI.skin=backstl;
 		if(GUI.Button(new Rect(0.83f*Screen.width,0.05f*Screen.height,0.12f*Screen.width,0.1f*Screen.height),back))

@@ -61,10 +61,8 @@ public class LeaderBoardAR4 : MonoBehaviour {
 		gs=gameState.enterscore;
 	}
 	void Update () {
-		Touch[] myTouches=Input.touches;
 		if(Input.touchCount==1)
 		{
-			Vector2 dragDistance=Input.GetTouch(0).position;
 			if(Input.GetTouch(0).phase==TouchPhase.Moved)
 				scrollPosition.y=scrollPosition.y+Input.GetTouch(0).deltaPosition.y;
 			
@@ -78,9 +76,6 @@ public class LeaderBoardAR4 : MonoBehaviour {
 		else
 		{AbsTimeAR4=PlayerPrefs.GetInt("Fastest AR4");}
 		
-		string cs;
-		cs=string.Empty;
-		
 		minAR4 = PlayerPrefs.GetInt("Best min AR4");
 		secAR4 = PlayerPrefs.GetInt("Best sec AR4");
 		milAR4 = PlayerPrefs.GetInt("best mil AR4");
@@ -92,7 +87,6 @@ public class LeaderBoardAR4 : MonoBehaviour {
 		{
 			AbsTimeAR4=NewFT;
 			PlayerPrefs.SetInt("Fastest AR4",AbsTimeAR4);
-			cs=AbsTimeAR4.ToString();
 		}
 		GUI.skin=backstl;
 		if(GUI.Button(new Rect(0.83f*Screen.width,0.05f*Screen.height,0.12f*Screen.width,0.1f*Screen.height),back))

@@ -145,8 +145,6 @@ public class LeaderBoardNight : MonoBehaviour
 		else
 		{	AbsTimeN = PlayerPrefs.GetInt("FastestN");	}
 
-		string ssN = string.Empty;
-		
 		min = PlayerPrefs.GetInt("Best minN");
 		sec = PlayerPrefs.GetInt("best secN");
 		mil = PlayerPrefs.GetInt("best milN");
@@ -156,7 +154,7 @@ public class LeaderBoardNight : MonoBehaviour
 		
 		// no Night lap saved yet reads as 0, which is no time
 		if(newTime > 0 && newTime < AbsTimeN) 
-		{	AbsTimeN = newTime;	PlayerPrefs.SetInt("FastestN", AbsTimeN);  ssN = AbsTimeN.ToString();}
+		{	AbsTimeN = newTime;	PlayerPrefs.SetInt("FastestN", AbsTimeN);}
 				
 		string txtft = string.Format("{0:00-00-000}",AbsTimeN);
 		textToDisplay = "My best lap in Night track is: " + txtft + "...Can you do any better? #Slotrally Download on Google Play";

@@ -96,8 +96,7 @@ public class PausaAR : MonoBehaviour
 					{
 						Network.Disconnect();
 					}
-					string leve=Application.loadedLevelName;
-					Application.LoadLevel(leve);
+					Application.LoadLevel(Application.loadedLevelName);
 					// The Bluetooth calls are wrapped so a failure, for example on a platform
 					// without the plugin, does not stop the scene change.
 					try

@@ -21,8 +21,6 @@ public class Scocca_crash : MonoBehaviour {
 		crashed.clip = crash;
       	// Starts silent; the volume is set again right before each Play.
       	crashed.volume = DVolume;
-		// Multiplying by 1 leaves the value as it was.
-		DVolume *= 1.0f;
 		
 		lilcrashed = gameObject.AddComponent("AudioSource") as AudioSource;
       	lilcrashed.loop = false;
