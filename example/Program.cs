@@ -74,7 +74,7 @@ public class Host
 		string rest = line.Trim().Length > w[0].Length ? line.Trim().Substring(w[0].Length + 1) : "";
 		switch (w[0])
 		{
-			case "wait": Frames((int)Math.Round(F(w[1]) / 0.02f)); break;
+			case "wait": Frames((int)Math.Round(F(w[1]) / Player.FixedStep)); break;
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "click": Player.Click(F(w[1]), F(w[2])); Frames(1); break;
 			case "touch":

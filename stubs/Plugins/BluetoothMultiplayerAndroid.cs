@@ -12,7 +12,7 @@ public static class BluetoothMultiplayerAndroid
 {
     static BluetoothMultiplayerModes mode = BluetoothMultiplayerModes.None;
 
-    // Set by the lobby, or by the host when it is started with --client.
+    // Set by the lobby.
     public static void SetMode(BluetoothMultiplayerModes m)
     {
         mode = m;

@@ -54,14 +54,13 @@ namespace UnityEngine
 			Player.click = null;
 			return true;
 		}
-		public static bool Button(Rect position, string text) { return Button(position, text, 0); }
-		static bool Button(Rect position, string text, int unused) { Rect r = Place(position); Record("button", r, text); return Press(r); }
-		public static bool Button(Rect position, Texture image) { return Button(position, "[" + NameOf(image) + "]", 0); }
+		public static bool Button(Rect position, string text) { Rect r = Place(position); Record("button", r, text); return Press(r); }
+		public static bool Button(Rect position, Texture image) { return Button(position, "[" + NameOf(image) + "]"); }
 		public static bool Button(Rect position, GUIContent content)
 		{
 			string text = content.text;
 			if (!ReferenceEquals(content.image, null)) text = (text + " [" + NameOf(content.image) + "]").Trim();
-			return Button(position, text, 0);
+			return Button(position, text);
 		}
 		public static void Label(Rect position, string text) { Record("label", Place(position), text); }
 		public static void Box(Rect position, string text) { Record("box", Place(position), text); }

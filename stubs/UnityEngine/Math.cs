@@ -9,7 +9,6 @@ namespace UnityEngine
 		public float y;
 		internal Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3
@@ -122,7 +121,6 @@ namespace UnityEngine
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		internal static float Clamp01(float t) { return t < 0 ? 0 : (t > 1 ? 1 : t); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float InverseLerp(float a, float b, float v) { return a == b ? 0 : Clamp01((v - a) / (b - a)); }
 		public static float PingPong(float t, float length)
 		{
 			float r = t % (length * 2);

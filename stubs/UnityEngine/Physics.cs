@@ -52,7 +52,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal Vector3 Min { get { Vector3 c = Centre, e = Extent; return Vector3.Sub(c, e); } }
+		internal Vector3 Min { get { return Vector3.Sub(Centre, Extent); } }
 		internal Vector3 Max { get { return Vector3.Add(Centre, Extent); } }
 		Vector3 Extent
 		{

@@ -59,8 +59,7 @@ static class Program
 				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
 				string requestLine = reader.ReadLine();
 				if (requestLine == null) return;
-				string header;
-				while (!string.IsNullOrEmpty(header = reader.ReadLine())) { }
+				while (!string.IsNullOrEmpty(reader.ReadLine())) { }
 				string[] parts = requestLine.Split(' ');
 				int status = 400;
 				string reason = "Bad request", body = "";
