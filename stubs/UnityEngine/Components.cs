@@ -26,14 +26,14 @@ namespace UnityEngine
 		public bool loop;
 		public float pitch = 1, volume = 1;
 		bool playing;
-		double started;
+		double playedAt;
 		// A source without loop stops at the end of its clip.
-		public bool isPlaying { get { return playing && !AudioListener.pause && (loop || clip == null || Time.now - started < clip.length); } }
+		public bool isPlaying { get { return playing && !AudioListener.pause && (loop || clip == null || Time.now - playedAt < clip.length); } }
 		public void Play()
 		{
 			if (clip != null && AudioListener.volume > 0 && !AudioListener.pause) Player.Print("sound " + clip.name);
 			playing = true;
-			started = Time.now;
+			playedAt = Time.now;
 		}
 		public void Pause() { playing = false; }
 	}
